@@ -1,0 +1,54 @@
+using UnityEngine;
+
+[System.Serializable]
+	public class Offar : MonoBehaviour {
+
+	private GUITexture gui;
+	public static bool qo=true;
+	
+	public void  Start (){
+			Debug.Log("offar "+gameObject.name);
+			gui =  (GUITexture) GetComponent(typeof(GUITexture));
+		
+	}
+
+
+	public void  Update (){
+			bool ru;
+
+			ru=true;
+
+			if ( qo==ru)
+		{
+		    int i = 0;
+            Color w = guiTexture.color;
+            w.b = i;
+            guiTexture.color = w;
+		}
+
+		if (qo==false)
+		{
+		    float z = 0.5f;
+            Color y = guiTexture.color;
+            y.b = z;
+            guiTexture.color = y;
+		}
+
+
+	if (((GameObject) GameObject.Find("Offar")).guiTexture.enabled==ru)
+		{
+		if (Input.touchCount > 0) {
+          for(int i = 0; i < Input.touchCount; i++) {	
+			Touch touch= Input.GetTouch(i);
+
+          if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
+            qo = true; 
+            Sybedex.qs = false;
+
+            
+        }
+	}
+	}
+	}
+}
+}

@@ -1,0 +1,52 @@
+using UnityEngine;
+
+[System.Serializable]
+	public class Offas : MonoBehaviour {
+
+	private GUITexture gui;
+	public static bool qp;
+	
+	public void  Start (){
+			gui =  (GUITexture) GetComponent(typeof(GUITexture));
+	}
+
+
+	public void  Update (){
+
+			bool ru;
+
+			ru=true;
+
+			if ( qp==ru)
+		{
+		    int i = 0;
+            Color w = guiTexture.color;
+            w.b = i;
+            guiTexture.color = w;
+		}
+
+		if (qp==false)
+		{
+		    float z = 0.5f;
+            Color y = guiTexture.color;
+            y.b = z;
+            guiTexture.color = y;
+		}
+	
+
+		if (((GameObject) GameObject.Find("Offas")).guiTexture.enabled==ru)
+		{
+        if (Input.touchCount > 0) {
+          for(int i = 0; i < Input.touchCount; i++) {	
+			Touch touch= Input.GetTouch(i);
+
+          if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
+            qp = true;
+    		Onas.qt = false;
+            
+        }
+	}
+	}
+	}
+}
+}

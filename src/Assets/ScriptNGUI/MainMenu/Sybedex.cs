@@ -1,0 +1,54 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Sybedex : MonoBehaviour {
+
+	private GUITexture gui;
+	public static bool qs=false;
+	
+	
+	public void Start () {
+		gui=GetComponent(typeof(GUITexture)) as GUITexture;
+	}
+	
+	public void Update () {	
+	
+    if(qs==true)
+    {
+        int i=0;
+		Color tempcolor = guiTexture.color;
+		tempcolor.b = i;
+		guiTexture.color = tempcolor;
+    }	
+	
+     if(qs==false)
+    {
+        
+        
+        float i=0.5f;
+		Color tempcolor = guiTexture.color;
+		tempcolor.b = i;
+		guiTexture.color = tempcolor;
+    }
+
+	
+	if (GameObject.Find("Sybedex").guiTexture.enabled == true) {
+		
+		
+		if (Input.touchCount > 0) {
+			for(int i = 0; i < Input.touchCount; i ++) {
+				
+				Touch touch = Input.GetTouch(i);
+				
+				if (touch.phase == TouchPhase.Ended && guiTexture.HitTest( touch.position )) {
+				    qs = true;
+                    Offar.qo = false;
+					
+				}
+			}
+		}
+
+	}
+	
+  }
+}

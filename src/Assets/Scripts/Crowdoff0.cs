@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class Crowdoff0 : MonoBehaviour
+{
+    public AudioSource crowd;
+    
+    public virtual void Update ()
+    {
+        bool a = true;
+        if ((Servizio0.lancio == a))
+        {
+            StartCoroutine(off());
+        }
+    }
+    
+    public virtual IEnumerator off ()
+    {
+        while ((crowd.volume > 0.3f))
+        {
+            crowd.volume = Mathf.Lerp(crowd.volume, 0f, (0.01f * Time.deltaTime));
+            yield return null;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Restore : MonoBehaviour {
+
+	public void OnClick () {
+
+	}
+
+	public void Main () {
+
+	}
+
+}

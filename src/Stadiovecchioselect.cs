@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Stadiovecchioselect : MonoBehaviour{
+	public virtual void Awake ()
+	{
+		if (Tour.tour == 2) Object.Destroy(this.gameObject); if (Tour.tour == 3) Object.Destroy(this.gameObject); if (Tour.tour == 4) Object.Destroy(this.gameObject); if (Tour.tour == 9) Object.Destroy(this.gameObject); if (Tour.tour == 10) Object.Destroy(this.gameObject);
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,61 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Step3 : MonoBehaviour{
+	private GUITexture gui;
+	static public bool fadingin;
+	static public bool fadingout;
+	public virtual void Start ()
+	{
+		gui = (GUITexture)GetComponent(typeof(GUITexture));
+	}
+	
+	public virtual void Update ()
+	{
+		bool camera = true;
+		select();
+		if (GameObject.Find ("Step3").guiTexture.color.a >= 0.5f && GameObject.Find ("Step3").guiTexture.enabled == camera && Input.touchCount > 0) {
+			for (int i = 0; i < Input.touchCount; i++) {
+				Touch touch = Input.GetTouch(i);
+				if (((touch.phase == TouchPhase.Ended)) && guiTexture.HitTest(touch.position)) fadingin = true;
+			}
+		}
+	}
+	
+	public virtual void select ()
+	{
+		bool ciao = true;
+		if (fadingin == ciao) {
+			int verde = 0;
+			Color temp = guiTexture.color;
+			float blue = (temp.b=verde);
+			Color holo = (guiTexture.color=temp);
+			float newalpha = GameObject.Find ("Step3").guiTexture.color.a - Time.deltaTime / 2;
+			Color temp2 = GameObject.Find ("Step3").guiTexture.color;
+			float alpha = (temp2.a= newalpha);
+			Color fire = (GameObject.Find ("Step3").guiTexture.color=temp2);
+			if (GameObject.Find ("Step3").guiTexture.color.a <= 0) {
+				GameObject.Find ("Step3").guiTexture.enabled = false;
+				Step4.fadingout = true;
+				fadingin = false;
+			}
+		}
+		if (fadingout == ciao) {
+			float blu = 0.5f;
+			Color temp = guiTexture.color;
+			float blue = (temp.b=blu);
+			Color holo = (guiTexture.color=temp);
+			GameObject.Find ("Step3").guiTexture.enabled = true;
+			float newalpha = GameObject.Find ("Step3").guiTexture.color.a + Time.deltaTime / 2;
+			Color temp2 = GameObject.Find ("Step3").guiTexture.color;
+			float alpha = (temp2.a= newalpha);
+			Color oeu = (GameObject.Find ("Step3").guiTexture.color=temp2);
+			if (GameObject.Find ("Step3").guiTexture.color.a >= 0.5f)
+				fadingout = false;
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Strengthless : MonoBehaviour{
+	public GameObject energyBar;
+	
+	public virtual void Start ()
+	{
+		this.energyBar.SendMessage("SetValueCurrent", Abilitypoint.Strength);
+	}
+	
+	public virtual void OnClick ()
+	{
+		if (Abilitypoint.APmax != Abilitypoint.AP && Abilitypoint.Strength != 0) {
+			Abilitypoint.AP++;
+			((UILabel)GameObject.FindGameObjectWithTag("abilitypoint").GetComponent(typeof(UILabel))).text = Abilitypoint.AP.ToString();
+			energyBar.SendMessage("SetValueCurrent", Abilitypoint.Strength - 1);
+			Abilitypoint.Strength--;
+		}
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Swipeicon : MonoBehaviour{
+	private GUITexture gui;
+	public virtual void Start ()
+	{
+		Debug.Log(this.gameObject.name);
+		gui = (GUITexture)GetComponent(typeof(GUITexture));
+	}
+	
+	public virtual void Update ()
+	{
+		bool camera = true;
+		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) if (Sybedex.qs == camera) Sybedex.qs = false; else Sybedex.qs = true;
+	}
+	
+	public virtual void Main ()
+	{
+	}
+}
