@@ -14,6 +14,8 @@ public class Clay : MonoBehaviour {
 
 
 	public IEnumerator OnClick() {
+		clay = true; Grass.grass = false; Hardb.hardb = false; Hardg.hardg = false;
+		Texturedm.court = 4; Materiale.material = 4;
 		
         yield return new WaitForSeconds(0.5f);
 		
