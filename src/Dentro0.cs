@@ -43,6 +43,7 @@ public class Dentro0 : MonoBehaviour {
 	public virtual void OnTriggerEnter( Collider other  )
 	{
 	if( other.tag  ==  "Ball" && !ballstop ) rimbalzo++;
+	if( rimbalzo == 2 ) { counter0++; stop(); StartCoroutine(loadlevel()); }
 	}
 	
 	public virtual void stop()

@@ -42,6 +42,7 @@ public class Dentro1 : MonoBehaviour
 		if (other.tag == "Ball" && !ballstop)
 		{
 			rimbalzo++;
+			if (rimbalzo == 2) { counter1++; stop(); StartCoroutine(loadlevel()); }
 		}
 	}
 

@@ -15,6 +15,24 @@ public class Stop : MonoBehaviour{
 		if (PlayerPrefs.HasKey("Name")) name1 = PlayerPrefs.GetString("Name"); else name1 = "Player 1";
 	}
 	
+	public virtual void Update ()
+	{
+		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) {
+			if (Time.timeScale == 1) {
+				velocitapalla = GameObject.FindWithTag("Ball").rigidbody.velocity;
+				GameObject.FindWithTag("Ball").rigidbody.velocity = Vector3.zero;
+				Time.timeScale = 0;
+				if (ScBoard) ScBoard.Toggle(true, true);
+			}
+			else
+			{
+				Time.timeScale = 1;
+				GameObject.FindWithTag("Ball").rigidbody.velocity = velocitapalla;
+				if (ScBoard) ScBoard.Toggle(false, false);
+			}
+		}
+	}
+	
 	public virtual void Main ()
 	{
 	}

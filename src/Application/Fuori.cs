@@ -38,6 +38,15 @@ public class Fuori : MonoBehaviour
         GameObject.FindWithTag("Male01").animation["esultanza"].speed = 1.2f;
     }
 
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (other.tag != "Ball" || ballstop) return;
+        if (Interact.colpita1) { if (Dentro1.rimbalzo >= 1) Dentro1.counter1++; else Dentro0.counter0++; }
+        if (Interact.colpita0) { if (Dentro0.rimbalzo >= 1) Dentro0.counter0++; else Dentro1.counter1++; }
+        stop();
+        StartCoroutine(loadlevel());
+    }
+
     public virtual void DLog(string str)
     {
     }

@@ -163,6 +163,7 @@ public class Round : MonoBehaviour {
 
 		op = Application.LoadLevelAsync("Tennis Single Serve1p");
 		op.allowSceneActivation = false;
+		StartCoroutine(wait());
 		
 		
 	}

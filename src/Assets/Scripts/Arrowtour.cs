@@ -12,6 +12,7 @@ public class Arrowtour : MonoBehaviour {
 	}
 	
   void Update() {
+select();
 var na = true;
 if (!(GameObject.Find("Arrowtour").guiTexture.color.a<0.5f))
 {if (GameObject.Find("Arrowtour").guiTexture.enabled==na) {
