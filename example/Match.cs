@@ -35,7 +35,7 @@ public static class Match
 		return go;
 	}
 
-	public static Vector3 Centre(GameObject button) { return button.guiTexture.pixelInset.center; }
+	public static Vector2 Centre(GameObject button) { return button.guiTexture.pixelInset.center; }
 
 	public static UILabel Label(GameObject parent)
 	{
@@ -46,7 +46,7 @@ public static class Match
 	{
 		Host.Reset(level);
 		Add<EnergyBar>(Make("Powerbar", "Powerbar"));
-		ball = Make("Ball", "Ball", null, 0.3f, 11.7f);
+		ball = Make("Ball", "Ball", null, 0.3f, level.Contains("Serve0") ? -11.7f : 11.7f);
 		ball.AddComponent<Rigidbody>();
 		ball.AddComponent<SphereCollider>();
 

@@ -19,3 +19,50 @@ public static class Scene
 		Host.Frame();
 	}
 }
+
+public static class Play
+{
+	// the match level, its statics as a new match has them (toss without waiting, easy, round 1, one set)
+	public static void NewMatch(string level = "Tennis Single Serve1p")
+	{
+		Score.ResetScore();
+		Interact.colpita0 = Interact.colpita1 = false;
+		AI.inTrigger = false;
+		Joystick1.pressed = Joystick1.increasing = false;
+		Joystick1.thePower = 0;
+		Joystick1.swipeangle = Vector2.zero;
+		Onas.qt = false;
+		Labeldifficulty.difficulty = 0;
+		Labelsets.sets = 1;
+		Round.turno = 1;
+		Servizio0.lunch = true;
+		Match.Build(level);
+		Host.Frame();
+	}
+
+	// the intro ends and the hit button is pressed, then released: the ball is tossed
+	public static void Toss()
+	{
+		Match.intro.animation.Stop();
+		Host.Run(0.1f);
+		Input.SetMouse(Match.Centre(Match.joystickButton), true);
+		Host.Run(0.1f);
+		Input.SetMouse(Match.Centre(Match.joystickButton), false);
+		Host.Run(0.04f);
+	}
+
+	// the ball enters the zone's trigger
+	public static void Bounce(GameObject zone)
+	{
+		zone.SendMessage("OnTriggerEnter", Match.ball.collider);
+		Host.Frame();
+	}
+
+	// frames until the next level loads
+	public static string NextLevel()
+	{
+		string level = Application.loadedLevelName;
+		for (int i = 0; i < 500 && Application.loadedLevelName == level; i++) Host.Frame();
+		return Application.loadedLevelName;
+	}
+}
