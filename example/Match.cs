@@ -133,4 +133,30 @@ public static class Match
 		intro.AddComponent<Animation>().Play();
 		Add<Cameramotion>(intro);
 	}
+
+	// the intro's clip ends, then the hit button is pressed and released: the ball is tossed
+	public static void Toss()
+	{
+		intro.animation.Stop();
+		Host.Run(0.1f);
+		Input.SetMouse(Centre(joystickButton), true);
+		Host.Run(0.1f);
+		Input.SetMouse(Centre(joystickButton), false);
+		Host.Run(0.04f);
+	}
+
+	// the ball enters the object's trigger, as the physics would report it
+	public static void Contact(GameObject other)
+	{
+		other.SendMessage("OnTriggerEnter", ball.collider);
+		Host.Frame();
+	}
+
+	// frames until the next level loads
+	public static string NextLevel()
+	{
+		string level = Application.loadedLevelName;
+		for (int i = 0; i < 500 && Application.loadedLevelName == level; i++) Host.Frame();
+		return Application.loadedLevelName;
+	}
 }

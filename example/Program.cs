@@ -10,30 +10,19 @@ public static class Program
 	{
 		Match.Build();
 		Host.Run(0.5f);
-		Match.intro.animation.Stop();
-		Host.Run(0.5f);
-
-		Input.SetMouse(Match.Centre(Match.joystickButton), true);
-		Host.Run(0.3f);
-		Input.SetMouse(Match.Centre(Match.joystickButton), false);
+		Match.Toss();
 		Host.Run(1.6f);
-		Collider ball = Match.ball.collider;
-		Match.player1.SendMessage("OnTriggerEnter", ball);
-		Host.Frame();
+		Match.Contact(Match.player1);
 		Console.WriteLine("serve: ball velocity " + Match.ball.rigidbody.velocity + " toward InS");
 
 		Host.Run(1f);
-		Match.ins.SendMessage("OnTriggerEnter", ball);
-		Host.Run(0.2f);
-		Match.in1.SendMessage("OnTriggerEnter", ball);
-		Host.Run(0.2f);
-		Match.in1.SendMessage("OnTriggerEnter", ball);
+		Match.Contact(Match.ins);
+		Match.Contact(Match.in1);
+		Match.Contact(Match.in1);
 		ScoreBoardBH board = Match.scBoard.GetComponent<ScoreBoardBH>();
-		string level = Application.loadedLevelName;
-		while (Application.loadedLevelName == level) Host.Frame();
+		Console.WriteLine("next level: " + Match.NextLevel());
 		Console.WriteLine("scoreboard: " + board.name1.text + " " + board.games1.text + " " + board.points1.text
 			+ " | opponent " + board.games0.text + " " + board.points0.text);
-		Console.WriteLine("next level: " + Application.loadedLevelName);
 		Environment.Exit(Host.errors.Count == 0 ? 0 : 1);
 	}
 }

@@ -137,9 +137,9 @@ public class ShotTests
 	public void Charge1_SwipeRightAimsLeftOfIn1()
 	{
 		Play.NewMatch();
-		Play.Toss();
+		Match.Toss();
 		Host.Frame();
-		Play.Bounce(Match.player1);
+		Match.Contact(Match.player1);
 		Host.Run(1);
 		Interact.colpita1 = false;
 		Interact.colpita0 = true;
@@ -148,7 +148,7 @@ public class ShotTests
 		Joystick1.pressed = false;
 		Joystick1.swipeangle = new Vector2(1, 0);
 		Match.ball.transform.position = Match.player1.transform.position;
-		Play.Bounce(Match.player1);
+		Match.Contact(Match.player1);
 		Assert.InRange(Charge1.posizionerimbalzo.x, Match.in1.transform.position.x - 5.4f, Match.in1.transform.position.x - 0.6f);
 	}
 
@@ -163,7 +163,7 @@ public class ShotTests
 		Labeldifficulty.difficulty = difficulty;
 		Round.turno = round;
 		Interact.colpita1 = true;
-		Play.Bounce(Match.player0);
+		Match.Contact(Match.player0);
 		Vector3 in0 = Match.in0.transform.position;
 		for (int i = 0; i < 20; i++)
 		{

@@ -8,11 +8,11 @@ public class MatchTests
 	public void Serve_TossThenServeTowardInS()
 	{
 		Play.NewMatch();
-		Play.Toss();
+		Match.Toss();
 		Assert.Equal(new Vector3(0.2f, 6.5f, -0.5f), Match.ball.rigidbody.velocity);
 		Assert.True(Match.ball.rigidbody.useGravity);
 		Host.Frame();
-		Play.Bounce(Match.player1);
+		Match.Contact(Match.player1);
 		Assert.True(Interact.colpita1);
 		Vector3 v = Match.ball.rigidbody.velocity;
 		Assert.True(v.z < -10 && v.y > 0, "served forward: " + v);
@@ -25,7 +25,7 @@ public class MatchTests
 	{
 		Play.NewMatch();
 		Onas.qt = true;
-		Play.Toss();
+		Match.Toss();
 		Assert.False(Match.player1.GetComponent<Charge1>().enabled);
 		Host.Run(1.5f);
 		Assert.True(Match.player1.GetComponent<Charge1>().enabled);
@@ -38,7 +38,7 @@ public class MatchTests
 		Play.NewMatch("Tennis Single Serve0p");
 		Host.Run(0.4f);
 		Assert.Equal(8.5f, Match.ball.rigidbody.velocity.y);
-		Play.Bounce(Match.player0);
+		Match.Contact(Match.player0);
 		Assert.True(Interact.colpita0);
 		Assert.Equal(Match.in0.transform.position.z + 2, Charge1.posizionerimbalzo.z, 3);
 		Assert.True(Match.ball.rigidbody.velocity.z > 0);
@@ -48,9 +48,9 @@ public class MatchTests
 	public void Rally_PlayerRunsAndReturnsTowardIn1()
 	{
 		Play.NewMatch();
-		Play.Toss();
+		Match.Toss();
 		Host.Frame();
-		Play.Bounce(Match.player1);
+		Match.Contact(Match.player1);
 		Host.Run(1);
 		Vector3 start = Match.player1.transform.position;
 		Input.AddTouch(new Vector2(200, 250), TouchPhase.Began);
@@ -64,7 +64,7 @@ public class MatchTests
 		Input.SetMouse(Match.Centre(Match.joystickButton), true);
 		Host.Run(0.3f);
 		Match.ball.transform.position = Match.player1.transform.position;
-		Play.Bounce(Match.player1);
+		Match.Contact(Match.player1);
 		Assert.True(Interact.colpita1);
 		Assert.InRange(Charge1.posizionerimbalzo.z, Match.in1.transform.position.z - 3, Match.in1.transform.position.z);
 		Assert.True(Match.ball.rigidbody.velocity.z < 0);
@@ -75,11 +75,11 @@ public class MatchTests
 	{
 		Play.NewMatch();
 		Interact.colpita1 = true;
-		Play.Bounce(Match.ins);
-		Play.Bounce(Match.in1);
-		Play.Bounce(Match.in1);
+		Match.Contact(Match.ins);
+		Match.Contact(Match.in1);
+		Match.Contact(Match.in1);
 		Assert.False(Match.player1.GetComponent<Charge1>().enabled);
-		Assert.Equal("Tennis Single Serve1ps", Play.NextLevel());
+		Assert.Equal("Tennis Single Serve1ps", Match.NextLevel());
 		Assert.Equal("15", Score.punto1);
 		Assert.Equal("00", Score.punto0);
 		Assert.Empty(Host.errors);
@@ -121,7 +121,7 @@ public class MatchTests
 		Scene.Click(back);
 		Assert.Equal(0, Score.setn1);
 		Assert.False(hud.HUD.activeInHierarchy);
-		Assert.Equal("Tennis Menu", Play.NextLevel());
+		Assert.Equal("Tennis Menu", Match.NextLevel());
 	}
 
 	[Fact]

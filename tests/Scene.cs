@@ -39,30 +39,4 @@ public static class Play
 		Match.Build(level);
 		Host.Frame();
 	}
-
-	// the intro ends and the hit button is pressed, then released: the ball is tossed
-	public static void Toss()
-	{
-		Match.intro.animation.Stop();
-		Host.Run(0.1f);
-		Input.SetMouse(Match.Centre(Match.joystickButton), true);
-		Host.Run(0.1f);
-		Input.SetMouse(Match.Centre(Match.joystickButton), false);
-		Host.Run(0.04f);
-	}
-
-	// the ball enters the zone's trigger
-	public static void Bounce(GameObject zone)
-	{
-		zone.SendMessage("OnTriggerEnter", Match.ball.collider);
-		Host.Frame();
-	}
-
-	// frames until the next level loads
-	public static string NextLevel()
-	{
-		string level = Application.loadedLevelName;
-		for (int i = 0; i < 500 && Application.loadedLevelName == level; i++) Host.Frame();
-		return Application.loadedLevelName;
-	}
 }

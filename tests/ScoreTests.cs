@@ -132,7 +132,7 @@ public class PointEndTests
 		Play.NewMatch();
 		Interact.colpita1 = player1Hit;
 		Interact.colpita0 = !player1Hit;
-		foreach (string zone in contacts.Split(' ')) Play.Bounce(GameObject.Find(zone));
+		foreach (string zone in contacts.Split(' ')) Match.Contact(GameObject.Find(zone));
 		Assert.Equal((counter0, counter1), (Dentro0.counter0, Dentro1.counter1));
 		Assert.Equal(counter0 + counter1 == 0, Match.player0.GetComponent<AI>().enabled);
 	}
@@ -158,7 +158,7 @@ public class LoadLevelTests
 		Dentro0.counter0 = counter0;
 		Dentro1.counter1 = counter1;
 		Interact.colpita0 = true;
-		foreach (string zone in contacts.Split(' ')) Play.Bounce(GameObject.Find(zone));
-		Assert.Equal(next, Play.NextLevel());
+		foreach (string zone in contacts.Split(' ')) Match.Contact(GameObject.Find(zone));
+		Assert.Equal(next, Match.NextLevel());
 	}
 }

@@ -151,16 +151,18 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
-		public void SendMessage(string methodName) { Host.Send(new[] { this }, methodName, null, false, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { Host.Send(new[] { this }, methodName, value, true, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName) { Broadcast(methodName, null, false, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { Broadcast(methodName, parameter, true, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Broadcast(methodName, parameter, true, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Broadcast(methodName, null, false, options); }
+		public void SendMessage(string methodName) { Broadcast(methodName, null, false, SendMessageOptions.RequireReceiver, false); }
+		public void SendMessage(string methodName, object value) { Broadcast(methodName, value, true, SendMessageOptions.RequireReceiver, false); }
+		public void BroadcastMessage(string methodName) { Broadcast(methodName, null, false, SendMessageOptions.RequireReceiver, true); }
+		public void BroadcastMessage(string methodName, object parameter) { Broadcast(methodName, parameter, true, SendMessageOptions.RequireReceiver, true); }
+		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Broadcast(methodName, parameter, true, options, true); }
+		public void BroadcastMessage(string methodName, SendMessageOptions options) { Broadcast(methodName, null, false, options, true); }
 
-		void Broadcast(string methodName, object value, bool hasValue, SendMessageOptions options)
+		// to the object, and with children to all below it; inactive objects get no messages
+		void Broadcast(string methodName, object value, bool hasValue, SendMessageOptions options, bool children)
 		{
-			Host.Send(Host.Family(this).FindAll(go => go.activeInHierarchy), methodName, value, hasValue, options);
+			List<GameObject> targets = children ? Host.Family(this) : new List<GameObject> { this };
+			Host.Send(targets.FindAll(go => go.activeInHierarchy), methodName, value, hasValue, options);
 		}
 	}
 
