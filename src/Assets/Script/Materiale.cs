@@ -26,6 +26,7 @@ using UnityEngine;
 
 				if (Grass.grass==false && Hardb.hardb==false && Hardg.hardg==false && Clay.clay==a)
 				collider.material = claymaterial;
+				material = material1 = 0;
 	}
 	
 		public void  Update (){
