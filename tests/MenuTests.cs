@@ -4,30 +4,6 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-public static class Menus
-{
-	public static MonoBehaviour Add(GameObject go, Type script)
-	{
-		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
-	}
-
-	public static GameObject Transition()
-	{
-		GameObject transition = Match.Make("EMTransition");
-		transition.SetActive(false);
-		return transition;
-	}
-
-	public static GameObject Model(string name, string tag = "Untagged")
-	{
-		GameObject go = Match.Make(name, tag);
-		go.AddComponent<Renderer>();
-		return go;
-	}
-
-	public static string Texture(GameObject go) { return go.renderer.material.mainTexture.name; }
-}
-
 // job 1
 public class MainMenuTests
 {
@@ -46,7 +22,7 @@ public class MainMenuTests
 		GameObject[] buttons = Array.ConvertAll(tags, tag => Match.Make(tag, tag));
 		GameObject music = Match.Make("Music", "audio");
 		music.AddComponent<MusicSingleton>();
-		GameObject transition = Menus.Transition();
+		GameObject transition = Scene.Transition();
 		GameObject play = Match.Make("Play");
 		play.AddComponent<Menu1>().EMTransition = transition;
 		Host.Frame();
@@ -104,7 +80,7 @@ public class OutfitTests
 		Outfit.outfitfem = 1;
 		UISprite male = Match.Make("Sym_male").AddComponent<UISprite>();
 		UISprite female = Match.Make("Sym_female").AddComponent<UISprite>();
-		GameObject maleModel = Menus.Model("Male", "Male01"), femaleModel = Menus.Model("Female", "Female");
+		GameObject maleModel = Scene.Model("Male", "Male01"), femaleModel = Scene.Model("Female", "Female");
 		GameObject maleRacquet = Match.Make("RacMale"), femaleRacquet = Match.Make("RacFemale");
 		GameObject choose = Match.Make("Player");
 		Player player = choose.AddComponent<Player>();
@@ -118,7 +94,7 @@ public class OutfitTests
 		Assert.Equal((0.25f, 1f), (male.alpha, female.alpha));
 		Assert.Equal((1, 1, 0, 0), (maleModel.layer, maleRacquet.layer, femaleModel.layer, femaleRacquet.layer));
 		outfit.SendMessage("OnClick");
-		Assert.Equal("WTFPgrey", Menus.Texture(femaleModel));
+		Assert.Equal("WTFPgrey", Scene.Texture(femaleModel));
 		Assert.Equal((2, 2), (PlayerPrefs.GetInt("Player"), PlayerPrefs.GetInt("Outfitfem")));
 
 		Application.LoadLevel("Tennis Single Serve1p");
@@ -126,11 +102,11 @@ public class OutfitTests
 		GameObject male00 = Match.Make("Male00"), female00 = Match.Make("Female00");
 		male00.AddComponent<Destroymale>();
 		female00.AddComponent<Destroyfemale>();
-		GameObject shirt = Menus.Model("maglia");
+		GameObject shirt = Scene.Model("maglia");
 		shirt.AddComponent<Magliasceltafem>();
 		Host.Frame();
 		Assert.Equal((true, false), (male00 == null, female00 == null));
-		Assert.Equal("WTFPgrey", Menus.Texture(shirt));
+		Assert.Equal("WTFPgrey", Scene.Texture(shirt));
 		Assert.Empty(Host.errors);
 	}
 
@@ -146,12 +122,12 @@ public class OutfitTests
 		{
 			Host.Reset("Tennis Single Serve1p");
 			stop.SetValue(null, false);
-			GameObject shirt = Menus.Model("maglia");
-			Menus.Add(shirt, script);
+			GameObject shirt = Scene.Model("maglia");
+			Scene.Add(shirt, script);
 			Host.Frame();
 			int drawn = (int)random.GetValue(null);
 			Assert.NotEqual(2, drawn);
-			Assert.Equal(outfits[drawn - 1], Menus.Texture(shirt));
+			Assert.Equal(outfits[drawn - 1], Scene.Texture(shirt));
 		}
 	}
 }
@@ -166,8 +142,8 @@ public class RacquetTests
 	{
 		Host.Reset("Tennis Menu 1 Player");
 		if (saved > 0) PlayerPrefs.SetInt("Racquet", saved);
-		male = Menus.Model("RacMale");
-		female = Menus.Model("RacFemale");
+		male = Scene.Model("RacMale");
+		female = Scene.Model("RacFemale");
 		power = Match.Make("Racpow").AddComponent<EnergyBar>();
 		accuracy = Match.Make("Racacc").AddComponent<EnergyBar>();
 		button = Match.Make("Racquet");
@@ -183,7 +159,7 @@ public class RacquetTests
 	void AssertShown(int racquet, string texture, int pow, int acc)
 	{
 		Assert.Equal((racquet, racquet), (Racquet.racquet, PlayerPrefs.GetInt("Racquet")));
-		Assert.Equal((texture, texture), (Menus.Texture(male), Menus.Texture(female)));
+		Assert.Equal((texture, texture), (Scene.Texture(male), Scene.Texture(female)));
 		Assert.Equal((pow, acc, pow, acc), (Abilitypoint.Racpow, Abilitypoint.Racacc, power.valueCurrent, accuracy.valueCurrent));
 	}
 
@@ -197,9 +173,9 @@ public class RacquetTests
 
 		Application.LoadLevel("Tennis Single Serve1p");
 		Host.Frame();
-		GameObject racchetta = Menus.Model("racchetta");
+		GameObject racchetta = Scene.Model("racchetta");
 		racchetta.AddComponent<Racchettascelta>();
-		Assert.Equal("tennis_racket_green", Menus.Texture(racchetta));
+		Assert.Equal("tennis_racket_green", Scene.Texture(racchetta));
 	}
 
 	[Fact]
@@ -223,7 +199,7 @@ public class RacquetTests
 		Continue.fadingin = false;
 		Match.Make("Music", "audio").AddComponent<AudioSource>();
 		GameObject leave = Match.Make(script.Name);
-		script.GetField("EMTransition").SetValue(Menus.Add(leave, script), Menus.Transition());
+		script.GetField("EMTransition").SetValue(Scene.Add(leave, script), Scene.Transition());
 		Host.Frame();
 		Racquet.racquet = 5;
 		if (bought) PlayerPrefs.SetInt("buyracket4", 1);
@@ -248,7 +224,7 @@ public class AbilityPointTests
 		label = Match.Make("AP", "abilitypoint").AddComponent<UILabel>();
 		bar = Match.Make("Bar").AddComponent<EnergyBar>();
 		button = Match.Make(script.Name);
-		script.GetField("energyBar").SetValue(Menus.Add(button, script), bar.gameObject);
+		script.GetField("energyBar").SetValue(Scene.Add(button, script), bar.gameObject);
 	}
 
 	static FieldInfo Skill(string skill) { return typeof(Abilitypoint).GetField(skill); }
@@ -339,7 +315,7 @@ public class AbilityPointTests
 		Abilitypoint.AP = 5;
 		Abilitypoint.APmax = 30;
 		GameObject like = Match.Make(script.Name);
-		Menus.Add(like, script);
+		Scene.Add(like, script);
 		for (int i = 0; i < 2; i++)
 		{
 			like.SendMessage("OnClick");
@@ -394,7 +370,7 @@ public class AbilityPointTests
 		panel.SetActive(false);
 		GameObject tour = Match.Make("Continue");
 		tour.AddComponent<Continue>().panelwait = panel;
-		GameObject buyer = script == typeof(Continue) ? tour : Menus.Add(Match.Make(script.Name), script).gameObject;
+		GameObject buyer = script == typeof(Continue) ? tour : Scene.Add(Match.Make(script.Name), script).gameObject;
 		Host.Frame();
 		PlayerPrefs.SetInt("Canbuy", 0); // the store's answer: not paid
 

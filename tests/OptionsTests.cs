@@ -30,7 +30,7 @@ public class OptionsTests
 		GameObject offas = Match.Button("Offas", "Untagged", 300, 100);
 		offas.AddComponent<Offas>();
 		GameObject back = Match.Make("Arrowopt");
-		back.AddComponent<Arrowopt>().EMTransition = Menus.Transition();
+		back.AddComponent<Arrowopt>().EMTransition = Scene.Transition();
 		Host.Frame();
 
 		setsButton.SendMessage("OnClick");

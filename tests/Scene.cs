@@ -1,4 +1,5 @@
-// Test helpers: a player's input on a GUI button, through the input stand-in.
+// Test helpers: a player's input on a GUI button, through the input stand-in, and the scene's parts.
+using System;
 using UnityEngine;
 
 public static class Scene
@@ -18,6 +19,29 @@ public static class Scene
 		Input.AddTouch(Match.Centre(button), TouchPhase.Ended);
 		Host.Frame();
 	}
+	// attaches a script given by its type
+	public static MonoBehaviour Add(GameObject go, Type script)
+	{
+		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
+	}
+
+	// the hidden fade that a level change shows
+	public static GameObject Transition()
+	{
+		GameObject transition = Match.Make("EMTransition");
+		transition.SetActive(false);
+		return transition;
+	}
+
+	// an object that is drawn, with a texture
+	public static GameObject Model(string name, string tag = "Untagged")
+	{
+		GameObject go = Match.Make(name, tag);
+		go.AddComponent<Renderer>();
+		return go;
+	}
+
+	public static string Texture(GameObject go) { return go.renderer.material.mainTexture?.name; }
 }
 
 public static class Play

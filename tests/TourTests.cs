@@ -16,22 +16,12 @@ public static class Levels
 		return music;
 	}
 
-	public static GameObject Hidden(string name)
-	{
-		GameObject go = Match.Make(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	public static GameObject With<T>() where T : Component, new()
 	{
-		GameObject go = Match.Make(typeof(T).Name);
-		go.AddComponent<Renderer>();
+		GameObject go = Scene.Model(typeof(T).Name);
 		go.AddComponent<T>();
 		return go;
 	}
-
-	public static string Texture(GameObject go) { return go.renderer.material.mainTexture?.name; }
 
 	public static int[] Prefs(params string[] keys) { return System.Array.ConvertAll(keys, PlayerPrefs.GetInt); }
 
@@ -59,7 +49,7 @@ public class TourTests
 	{
 		UILabel[] labels = Menu(8, 40);
 		Levels.Music();
-		GameObject fade = Levels.Hidden("EMTransition");
+		GameObject fade = Scene.Transition();
 		GameObject button = Match.Make("Continue");
 		button.AddComponent<Continue>().EMTransition = fade;
 		Abilitypoint.AP = 17;
@@ -226,7 +216,7 @@ public class MatchEndTests
 		(Tour.tour, Tour.rank, Round.turno) = (tour, 50, 5);
 		Levels.Music();
 		Victory victory = Match.Make("Victory").AddComponent<Victory>();
-		victory.EMTransition = Levels.Hidden("EMTransition");
+		victory.EMTransition = Scene.Transition();
 		Click();
 		Assert.Equal("Tennis Victory", Levels.After(1f));
 		Assert.Equal(level, Levels.After(1f));
@@ -245,7 +235,7 @@ public class MatchEndTests
 		Levels.Music();
 		GameObject go = Match.Make("Final");
 		UILabel label = go.AddComponent<UILabel>();
-		go.AddComponent<Final>().EMTransition = Levels.Hidden("EMTransition");
+		go.AddComponent<Final>().EMTransition = Scene.Transition();
 		Host.Frame();
 		Assert.Equal("   Your Final Rank:    \n 7 \n\n Thanks for playing! ", label.text);
 		Click();
@@ -275,13 +265,13 @@ public class SurfaceTests
 		(Materiale.material, Materiale.material1) = (0, 0);
 		GameObject court = MenuCourt(out Materiale physics);
 		Host.Frame();
-		Assert.Equal("grass", Levels.Texture(court));
+		Assert.Equal("grass", Scene.Texture(court));
 		Assert.Same(physics.grassmaterial, court.collider.material);
 
 		Match.Make("Clay").AddComponent<Clay>().gameObject.SendMessage("OnClick");
 		Host.Frame();
 		Assert.Equal(new[] { true, false, false, false }, Levels.Surface());
-		Assert.Equal("clay", Levels.Texture(court));
+		Assert.Equal("clay", Scene.Texture(court));
 		Assert.Same(physics.claymaterial, court.collider.material);
 
 		Exhibition.exhibition = true;
@@ -289,7 +279,7 @@ public class SurfaceTests
 		Host.Reset("Tennis Single Serve1p");
 		court = Levels.With<Textured>();
 		Host.Frame();
-		Assert.Equal("clay", Levels.Texture(court));
+		Assert.Equal("clay", Scene.Texture(court));
 	}
 
 	[Fact]
@@ -303,7 +293,7 @@ public class SurfaceTests
 		Host.Frame();
 		Match.Make("Clay").AddComponent<Clay>().gameObject.SendMessage("OnClick");
 		Host.Frame();
-		Assert.Equal("clay", Levels.Texture(court));
+		Assert.Equal("clay", Scene.Texture(court));
 		Assert.Same(physics.claymaterial, court.collider.material);
 	}
 
@@ -316,7 +306,7 @@ public class SurfaceTests
 		Tour.tour = 9;
 		GameObject court = Levels.With<Textured>();
 		Host.Frame();
-		Assert.Equal("hardcg", Levels.Texture(court));
+		Assert.Equal("hardcg", Scene.Texture(court));
 	}
 }
 
@@ -330,7 +320,7 @@ public class StadiumTests
 		GameObject[] dressed = { Levels.With<Stadium>(), Levels.With<Stadium1>(), Levels.With<Stadium2>(), Levels.With<Bordi>() };
 		GameObject sky = Levels.With<Sky>(), oldStadium = Levels.With<Stadiovecchioselect>(), newStadium = Levels.With<Stadionuovoselect>();
 		Host.Frame();
-		Assert.Equal(new[] { "paris bercy", "seats", "rails", "bordi2" }, System.Array.ConvertAll(dressed, Levels.Texture));
+		Assert.Equal(new[] { "paris bercy", "seats", "rails", "bordi2" }, System.Array.ConvertAll(dressed, Scene.Texture));
 		Assert.True(sky == null);
 		Assert.True(newStadium == null);
 		Assert.False(oldStadium == null);

@@ -11,7 +11,7 @@ public class TutorialTests
 		Collidehelp.rimbalzo = 0;
 		(Collidehelp.birillo1, Collidehelp.birillo2, Collidehelp.birillo3) = (allPinsDown, allPinsDown, allPinsDown);
 		GameObject court = Match.Make("Court");
-		court.AddComponent<Collidehelp>().EMTransition = Levels.Hidden("EMTransition");
+		court.AddComponent<Collidehelp>().EMTransition = Scene.Transition();
 		return court;
 	}
 
@@ -34,8 +34,8 @@ public class TutorialTests
 
 	static GameObject Add(GameObject go, System.Type script)
 	{
-		object component = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
-		script.GetField("EMTransition")?.SetValue(component, Levels.Hidden("EMTransition"));
+		MonoBehaviour component = Scene.Add(go, script);
+		script.GetField("EMTransition")?.SetValue(component, Scene.Transition());
 		return go;
 	}
 
