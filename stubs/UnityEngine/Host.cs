@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal int resumeFrame;
 		internal float resumeTime;
-		internal Coroutine waitingFor;
 		internal bool done;
 	}
 
@@ -59,7 +58,7 @@ namespace UnityEngine
 			foreach (Coroutine routine in coroutines.ToArray())
 			{
 				if (routine.owner.destroyed || !routine.owner.gameObject.activeInHierarchy) routine.done = true;
-				if (!routine.done && routine.waitingFor == null && routine.resumeFrame <= Time.frameCount && routine.resumeTime <= Time.time)
+				if (!routine.done && routine.resumeFrame <= Time.frameCount && routine.resumeTime <= Time.time)
 					Step(routine);
 			}
 			foreach (MonoBehaviour script in scripts)
@@ -222,12 +221,9 @@ namespace UnityEngine
 				}
 				coroutine.resumeFrame = Time.frameCount + 1;
 				coroutine.resumeTime = yielded is WaitForSeconds wait ? Time.time + wait.seconds : 0;
-				if (yielded is Coroutine other && !other.done) coroutine.waitingFor = other;
 				return;
 			}
 			coroutine.done = true;
-			foreach (Coroutine waiting in coroutines.ToArray())
-				if (waiting.waitingFor == coroutine) waiting.waitingFor = null;
 		}
 	}
 }
