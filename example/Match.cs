@@ -77,8 +77,9 @@ public static class Match
 		outside = Make("Out", "Out", null, 0, -14);
 		Make("Net Collider", "Net Collider");
 		scoreboard = Make("Scoreboard", "Scoreboard");
-		Add<Score>(scoreboard).enabled = false;
-		scoreboard.GetComponent<Score>().scoreboard = scoreboard;
+		Score score = Add<Score>(scoreboard);
+		score.scoreboard = scoreboard;
+		score.enabled = false;
 		Add<Winner0>(scoreboard).enabled = false;
 		Add<Winner1>(scoreboard).enabled = false;
 
@@ -90,12 +91,14 @@ public static class Match
 		ai.obiettivoservizio = in0.transform;
 		ai.male = male01;
 		Add<Servizio0>(player0).ball = ball;
-		foreach (GameObject zone in new[] { in0, in1, ins, outside })
+		// the four zone scripts have the same fields, on no common type
+		foreach (MonoBehaviour zone in new MonoBehaviour[] { Add<Dentro0>(in0), Add<Dentro1>(in1), Add<DentroS>(ins), Add<Fuori>(outside) })
 		{
-			zone.AddComponent<Collider>();
-			MonoBehaviour script = zone == in0 ? Add<Dentro0>(zone) : zone == in1 ? Add<Dentro1>(zone) : zone == ins ? Add<DentroS>(zone) : (MonoBehaviour)Add<Fuori>(zone);
-			foreach (string field in new[] { "scoreboard", "in0", "in1", "ins" })
-				script.GetType().GetField(field).SetValue(script, field == "scoreboard" ? scoreboard : field == "in0" ? in0 : field == "in1" ? in1 : ins);
+			zone.gameObject.AddComponent<Collider>();
+			zone.GetType().GetField("scoreboard").SetValue(zone, scoreboard);
+			zone.GetType().GetField("in0").SetValue(zone, in0);
+			zone.GetType().GetField("in1").SetValue(zone, in1);
+			zone.GetType().GetField("ins").SetValue(zone, ins);
 		}
 
 		scBoard = Make("ScBoard");
@@ -124,8 +127,9 @@ public static class Match
 		Add<JoystickCircle>(pad);
 		Add<TouchJoystickManager>(pad);
 		pause = Button("Pause", "Pause", 900, 650);
-		Add<Pause>(pause).enabled = false;
-		pause.GetComponent<Pause>().materialecorpo = new Material();
+		Pause view = Add<Pause>(pause);
+		view.materialecorpo = new Material();
+		view.enabled = false;
 		stop = Button("Stop", "Untagged", 800, 650);
 		Add<Stop>(stop);
 		Make("EXIntro");

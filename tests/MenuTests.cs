@@ -52,7 +52,7 @@ public class MainMenuTests
 	public void PlayTheFirstTimeFadesTheMusicOutThenOpensTheTutorial()
 	{
 		Host.Reset("Tennis Menu");
-		AudioSource music = Match.Make("Music", "audio").AddComponent<AudioSource>();
+		AudioSource music = Scene.Music().audio;
 		GameObject play = Match.Make("Play");
 		play.AddComponent<Menu1>();
 		Host.Frame();
@@ -197,7 +197,7 @@ public class RacquetTests
 	{
 		Host.Reset("Tennis Menu 1 Player");
 		Continue.fadingin = false;
-		Match.Make("Music", "audio").AddComponent<AudioSource>();
+		Scene.Music();
 		GameObject leave = Match.Make(script.Name);
 		script.GetField("EMTransition").SetValue(Scene.Add(leave, script), Scene.Transition());
 		Host.Frame();

@@ -41,6 +41,14 @@ public static class Scene
 		return go;
 	}
 
+	// the menus' music, which the levels fade out
+	public static GameObject Music()
+	{
+		GameObject music = Match.Make("Music", "audio");
+		music.AddComponent<AudioSource>();
+		return music;
+	}
+
 	public static string Texture(GameObject go) { return go.renderer.material.mainTexture?.name; }
 }
 

@@ -9,13 +9,6 @@ public static class Levels
 		return Application.loadedLevelName;
 	}
 
-	public static GameObject Music()
-	{
-		GameObject music = Match.Make("Music", "audio");
-		music.AddComponent<AudioSource>();
-		return music;
-	}
-
 	public static GameObject With<T>() where T : Component, new()
 	{
 		GameObject go = Scene.Model(typeof(T).Name);
@@ -48,7 +41,7 @@ public class TourTests
 	public void TourMenuShowsTournamentAndContinueStartsTheMatch()
 	{
 		UILabel[] labels = Menu(8, 40);
-		Levels.Music();
+		Scene.Music();
 		GameObject fade = Scene.Transition();
 		GameObject button = Match.Make("Continue");
 		button.AddComponent<Continue>().EMTransition = fade;
@@ -130,7 +123,7 @@ public class RoundTests
 		Host.Reset("Tennis Round");
 		Exhibition.exhibition = false;
 		PlayerPrefs.SetInt("Round", 2);
-		Levels.Music();
+		Scene.Music();
 		(Score.game11, Score.punto0, Score.setn1, Score.tiebreak, Interact.colpita1) = (2, "40", 1, true, true);
 		Match.Make("Round").AddComponent<Round>();
 		Host.Frame();
@@ -214,7 +207,7 @@ public class MatchEndTests
 		Host.Reset("Tennis Victory");
 		Exhibition.exhibition = exhibition;
 		(Tour.tour, Tour.rank, Round.turno) = (tour, 50, 5);
-		Levels.Music();
+		Scene.Music();
 		Victory victory = Match.Make("Victory").AddComponent<Victory>();
 		victory.EMTransition = Scene.Transition();
 		Click();
@@ -232,7 +225,7 @@ public class MatchEndTests
 		Host.Reset("Tennis Final");
 		Tour.rank = 7;
 		Exhibition.exhibition = true;
-		Levels.Music();
+		Scene.Music();
 		GameObject go = Match.Make("Final");
 		UILabel label = go.AddComponent<UILabel>();
 		go.AddComponent<Final>().EMTransition = Scene.Transition();

@@ -95,7 +95,7 @@ public class TutorialTests
 		Host.Reset("Tennis Help 2");
 		if (tutorialDone) PlayerPrefs.SetInt("Tutorial", 1);
 		Exhibition.exhibition = exhibition;
-		Levels.Music();
+		Scene.Music();
 		GameObject button = Add(Match.Button(script.Name, "Untagged", 100, 100), script);
 		Host.Frame();
 		Scene.Click(button);
