@@ -189,11 +189,11 @@ public class RacquetTests
 	}
 
 	[Theory]
-	[InlineData(typeof(Continue), false, 1)]
-	[InlineData(typeof(Continue), true, 5)]
-	[InlineData(typeof(Arrowopt), false, 1)]
-	[InlineData(typeof(Arrowopt), true, 5)]
-	public void LeavingSavesTheRacquetOnlyIfBoughtElseTheFreeOne(Type script, bool bought, int saved)
+	[InlineData(typeof(Continue), false, 1, 10)]
+	[InlineData(typeof(Continue), true, 9, 100)]
+	[InlineData(typeof(Arrowopt), false, 1, 10)]
+	[InlineData(typeof(Arrowopt), true, 9, 100)]
+	public void LeavingSavesTheRacquetOnlyIfBoughtElseTheFreeOne(Type script, bool bought, int saved, int values)
 	{
 		Host.Reset("Tennis Menu 1 Player");
 		Continue.fadingin = false;
@@ -201,12 +201,14 @@ public class RacquetTests
 		GameObject leave = Match.Make(script.Name);
 		script.GetField("EMTransition").SetValue(Scene.Add(leave, script), Scene.Transition());
 		Host.Frame();
-		Racquet.racquet = 5;
-		if (bought) PlayerPrefs.SetInt("buyracket4", 1);
+		Racquet.racquet = 9;
+		Abilitypoint.Racpow = Abilitypoint.Racacc = 100;
+		if (bought) PlayerPrefs.SetInt("buyracket8", 1);
 
 		leave.SendMessage("OnClick");
 		Host.Run(1.1f);
 		Assert.Equal((saved, saved), (Racquet.racquet, PlayerPrefs.GetInt("Racquet")));
+		Assert.Equal((values, values), (PlayerPrefs.GetInt("Racpow"), PlayerPrefs.GetInt("Racacc")));
 		Assert.Empty(Host.errors);
 	}
 }
@@ -400,14 +402,15 @@ public class MenuFadeTests
 	}
 
 	[Fact]
-	public void ATapOnTourOrOnTheTourArrowFadesItsMenuOut()
+	public void ATapOnTourFadesItsMenuOutAndTheTourArrowFadesTheOnePlayerMenuBackIn()
 	{
 		Host.Reset("Tennis Menu");
-		Playtour.fadingin = Playtour.fadingout = Arrowtour.fadingin = false;
+		Playtour.fadingin = Playtour.fadingout = Arrowtour.fadingin = Newgame.fadingout = false;
 		GameObject[] main = Buttons(100, "Tour", "Exhibition", "Game", "Arrow1pl");
 		GameObject[] tour = Buttons(300, "Arrowtour", "New Game", "Continue", "Game1");
 		main[0].AddComponent<Playtour>();
 		tour[0].AddComponent<Arrowtour>();
+		tour[1].AddComponent<Newgame>();
 		Host.Frame();
 
 		Scene.Tap(main[0]);
@@ -419,6 +422,8 @@ public class MenuFadeTests
 		Scene.Tap(tour[0]);
 		Host.Run(1.2f);
 		AssertFadedOut(tour);
+		Host.Run(1.2f);
+		Assert.All(main, b => Assert.Equal((true, 0.5f), (b.guiTexture.enabled, b.guiTexture.color.a)));
 		Assert.Empty(Host.errors);
 	}
 
@@ -436,18 +441,5 @@ public class MenuFadeTests
 
 		Scene.Tap(arrow);
 		Assert.Equal((false, true, false), (single.isPlaying, menu.isPlaying, Exhibition.exhibition));
-	}
-
-	[Fact] // Newgame fades the main menu back in once fadingout is set
-	public void NewgameFadesTheMainMenuIn()
-	{
-		Host.Reset("Tennis Menu");
-		GameObject[] main = Buttons(100, "Tour", "Exhibition", "Game", "Arrow1pl");
-		foreach (GameObject b in main) (b.guiTexture.enabled, b.guiTexture.color.a) = (false, 0);
-		Match.Button("New Game", "Untagged", 100, 300).AddComponent<Newgame>();
-		Newgame.fadingout = true;
-		Host.Run(1.2f);
-		Assert.All(main, b => Assert.True(b.guiTexture.enabled && b.guiTexture.color.a >= 0.5f, b.name));
-		Assert.False(Newgame.fadingout);
 	}
 }

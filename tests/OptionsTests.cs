@@ -15,6 +15,8 @@ public class OptionsTests
 		Offas.qp = false;
 		Racquet.racquet = 1;
 		Player.player = 2;
+		B1.na = true;
+		B3.nb = false;
 		UILabel sets = Match.Make("Sets", "labelsets").AddComponent<UILabel>();
 		GameObject setsButton = Match.Make("SetsButton");
 		setsButton.AddComponent<Labelsets>();
@@ -29,6 +31,10 @@ public class OptionsTests
 		onas.AddComponent<Onas>();
 		GameObject offas = Match.Button("Offas", "Untagged", 300, 100);
 		offas.AddComponent<Offas>();
+		GameObject b1 = Match.Button("B1", "Untagged", 100, 300);
+		b1.AddComponent<B1>();
+		GameObject b3 = Match.Button("B3", "Untagged", 300, 300);
+		b3.AddComponent<B3>();
 		GameObject back = Match.Make("Arrowopt");
 		back.AddComponent<Arrowopt>().EMTransition = Scene.Transition();
 		Host.Frame();
@@ -36,12 +42,16 @@ public class OptionsTests
 		setsButton.SendMessage("OnClick");
 		tutorial.SendMessage("OnClick");
 		Scene.Tap(offas);
+		Scene.Tap(b3);
+		Scene.Tap(b1);
 		Host.Frame();
 		Assert.Equal(("3", 3), (sets.text, PlayerPrefs.GetInt("Set")));
 		Assert.Equal(("4", 4), (gamesLabel.text, Labelgames.games));
 		Assert.True(Ont.qu);
 		Assert.Equal((true, false), (Offas.qp, Onas.qt));
 		Assert.Equal((0f, 0.5f), (offas.guiTexture.color.b, onas.guiTexture.color.b));
+		Assert.Equal((true, false), (B1.na, B3.nb));
+		Assert.Equal((0f, 0.5f), (b1.guiTexture.color.b, b3.guiTexture.color.b));
 
 		back.SendMessage("OnClick");
 		Host.Run(1.1f);

@@ -111,6 +111,7 @@ if(PlayerPrefs.HasKey("buyracket8"))
    PlayerPrefs.SetInt("Racquet", Racquet.racquet);
  }  
 }
+if (Racquet.racquet == 1) { Abilitypoint.Racpow = 10; Abilitypoint.Racacc = 10; }
 
       PlayerPrefs.SetInt("Player", Player.player);
       PlayerPrefs.SetInt("Outfit", Outfit.outfit);

@@ -63,6 +63,7 @@ foreach (var t0 in Input.touches)
                GameObject.Find("Continue").guiTexture.enabled = false;
                GameObject.Find("Game1").guiTexture.enabled = false;
                GameObject.Find("Arrowtour").guiTexture.enabled = false;
-              fadingin = false;}
+              fadingin = false;
+              Newgame.fadingout = true;}
 	}	}    
 }

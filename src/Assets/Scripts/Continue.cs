@@ -128,6 +128,7 @@ public class Continue : MonoBehaviour
                     PlayerPrefs.SetInt("Racquet", Racquet.racquet);
                 }
             }
+            if ((Racquet.racquet == 1)) { Abilitypoint.Racpow = 10; Abilitypoint.Racacc = 10; }
             PlayerPrefs.SetInt("Player", Player.player);
             PlayerPrefs.SetInt("Outfit", Outfit.outfit);
             PlayerPrefs.SetInt("AP", Abilitypoint.AP);
