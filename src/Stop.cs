@@ -24,7 +24,7 @@ public class Stop : MonoBehaviour{
 				Time.timeScale = 0;
 				if (ScBoard) ScBoard.Toggle(true, true);
 			}
-			else
+			else if (Time.timeScale == 0)
 			{
 				Time.timeScale = 1;
 				GameObject.FindWithTag("Ball").rigidbody.velocity = velocitapalla;

@@ -180,17 +180,25 @@ public class ShotTests
 public class StopTests
 {
 	[Fact]
-	public void PausesKeepingTheBallsVelocity_AndResumes()
+	public void PausesKeepingTheBallsVelocity_AndResumes_ButNotDuringTheToss()
 	{
 		Play.NewMatch();
 		Score.punto1 = "30";
+		Stop.velocitapalla = Vector3.zero;
+		Onas.qt = true;
+		Match.Toss();
+		Vector3 tossed = Match.ball.rigidbody.velocity;
+		Scene.Click(Match.stop);
+		Assert.Equal((0.6f, tossed), (Time.timeScale, Match.ball.rigidbody.velocity));
+		Host.Run(1.5f);
+		Assert.Equal(1, Time.timeScale);
 		Match.ball.rigidbody.velocity = new Vector3(1, 2, 3);
 		Scene.Click(Match.stop);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(Vector3.zero, Match.ball.rigidbody.velocity);
 		ScoreBoardBH board = Match.scBoard.GetComponent<ScoreBoardBH>();
 		Assert.True(board.board.activeInHierarchy);
-		Assert.Equal("30", board.points1.text);
+		Assert.Equal(("30", "Player 2"), (board.points1.text, board.name0.text));
 		Scene.Click(Match.stop);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(new Vector3(1, 2, 3), Match.ball.rigidbody.velocity);

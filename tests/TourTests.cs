@@ -136,14 +136,14 @@ public class RoundTests
 
 public class MatchEndTests
 {
-	static T EndMatch<T>(bool exhibition, int tour, int turno) where T : Behaviour
+	static T EndMatch<T>(bool exhibition, int tour, int turno, string opponent = "R. Nadal") where T : Behaviour
 	{
 		Match.Build();
 		Host.Frame();
 		Exhibition.exhibition = exhibition;
 		(Tour.tour, Tour.rank, Round.turno) = (tour, 50, turno);
 		PlayerPrefs.SetInt(exhibition ? "Roundexh" : "Round", turno);
-		PlayerPrefs.SetString("Opponent", "R. Nadal");
+		if (opponent != null) PlayerPrefs.SetString("Opponent", opponent);
 		Match.scoreboard.GetComponent<Score>().enabled = true;
 		T winner = Match.scoreboard.GetComponent<T>();
 		winner.enabled = true;
@@ -168,14 +168,14 @@ public class MatchEndTests
 	}
 
 	[Theory] // prefs Rank, AP, Tour, Round, Roundexh after the opponent took the match in round 3
-	[InlineData(false, 5, "Tennis Menu 1 Player", new[] { 44, 6, 6, 1, 0 })]
-	[InlineData(false, 13, "Tennis Final", new[] { 44, 6, 14, 1, 0 })]
-	[InlineData(true, 5, "Tennis Menu", new[] { 0, 0, 0, 0, 1 })]
-	public void Winner0EndsTheTournamentOrExhibition(bool exhibition, int tour, string level, int[] prefs)
+	[InlineData(false, 5, "Tennis Menu 1 Player", new[] { 44, 6, 6, 1, 0 }, "R. Nadal")]
+	[InlineData(false, 13, "Tennis Final", new[] { 44, 6, 14, 1, 0 }, null)]
+	[InlineData(true, 5, "Tennis Menu", new[] { 0, 0, 0, 0, 1 }, "R. Nadal")]
+	public void Winner0EndsTheTournamentOrExhibition(bool exhibition, int tour, string level, int[] prefs, string opponent)
 	{
-		Winner0 winner = EndMatch<Winner0>(exhibition, tour, 3);
+		Winner0 winner = EndMatch<Winner0>(exhibition, tour, 3, opponent);
 		Assert.True(winner.vittoria0.isPlaying);
-		Assert.Equal("R. Nadal", WinnerShown());
+		Assert.Equal(opponent ?? "Player 2", WinnerShown());
 		Assert.Equal(level, Levels.After(0.2f));
 		Assert.Equal(prefs, Levels.Prefs("Rank", "AP", "Tour", "Round", "Roundexh"));
 		Assert.Equal(1, Round.turno);

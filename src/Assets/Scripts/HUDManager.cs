@@ -10,7 +10,7 @@ public class HUDManager : MonoBehaviour {
 
     public static string PlayerName(int player)
     {
-        if (player == 0) return PlayerPrefs.GetString("Opponent");
+        if (player == 0) return PlayerPrefs.HasKey("Opponent") ? PlayerPrefs.GetString("Opponent") : "Player 2";
         if (PlayerPrefs.HasKey("Name")) return PlayerPrefs.GetString("Name");
         return "Player 1";
     }
