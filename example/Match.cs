@@ -1,6 +1,7 @@
-// The host's part of Unity for the level "Tennis Single Serve1p": the scene is built in code, since engine
-// scenes are not written. Each object has the name and tag the match scripts look up, the real scripts,
-// and the fields the scene would set. Player 1 serves from z = 12 toward player 0 at z = -12.
+// The host's part of Unity for the match levels ("Tennis Single Serve1p" and the others): the scene is
+// built in code, since engine scenes are not written. Each object has the name and tag the match scripts
+// look up, the real scripts, and the fields the scene would set. Player 1 at z = 12 serves toward player 0
+// at z = -12 in a "Serve1" level and receives in a "Serve0" one.
 using System.Reflection;
 using UnityEngine;
 
@@ -46,7 +47,8 @@ public static class Match
 	{
 		Host.Reset(level);
 		Add<EnergyBar>(Make("Powerbar", "Powerbar"));
-		ball = Make("Ball", "Ball", null, 0.3f, level.Contains("Serve0") ? -11.7f : 11.7f);
+		bool receive = level.Contains("Serve0");
+		ball = Make("Ball", "Ball", null, 0.3f, receive ? -11.7f : 11.7f);
 		ball.AddComponent<Rigidbody>();
 		ball.AddComponent<SphereCollider>();
 
@@ -55,9 +57,10 @@ public static class Match
 		player1.AddComponent<CharacterController>();
 		for (int i = 0; i < 3; i++) player1.AddComponent<AudioSource>();
 		Add<Look>(player1);
-		Add<Servizio>(player1);
-		Add<Charge1>(player1).enabled = false;
-		Add<FirstPersonControl>(player1).enabled = false;
+		// player 1 serves in a "Serve1" level and receives in a "Serve0" one
+		Add<Servizio>(player1).enabled = !receive;
+		Add<Charge1>(player1).enabled = receive;
+		Add<FirstPersonControl>(player1).enabled = receive;
 		GameObject male00 = Make("Male00", "Male00", player1);
 		male00.AddComponent<Animation>();
 		Add<Look1>(male00);
@@ -73,7 +76,7 @@ public static class Match
 
 		in0 = Make("In0", "In0", null, 0, 6);
 		in1 = Make("In1", "In1", null, 0, -6);
-		ins = Make("InS", "InS", null, 0, -3);
+		ins = Make("InS", "InS", null, 0, receive ? 3 : -3);
 		outside = Make("Out", "Out", null, 0, -14);
 		Make("Net Collider", "Net Collider");
 		scoreboard = Make("Scoreboard", "Scoreboard");
@@ -88,7 +91,7 @@ public static class Match
 		ai.cube = Make("cube", "Untagged", null, 0, -10);
 		ai.spawnTarget = ball.transform;
 		ai.obiettivotiro = in0.transform;
-		ai.obiettivoservizio = in0.transform;
+		ai.obiettivoservizio = ins.transform;
 		ai.male = male01;
 		Add<Servizio0>(player0).ball = ball;
 		// the four zone scripts have the same fields, on no common type

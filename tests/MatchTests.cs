@@ -33,15 +33,33 @@ public class MatchTests
 	}
 
 	[Fact]
-	public void Serve_OpponentLaunchesAndAIServes()
+	public void Serve_OpponentLaunchesAndAIServesIntoInS_Player1ReturnsAndAIRunsToTheBounce()
 	{
 		Play.NewMatch("Tennis Single Serve0p");
 		Host.Run(0.4f);
 		Assert.Equal(8.5f, Match.ball.rigidbody.velocity.y);
 		Match.Contact(Match.player0);
+		Match.player0.SendMessage("OnTriggerExit", Match.ball.collider);
 		Assert.True(Interact.colpita0);
-		Assert.Equal(Match.in0.transform.position.z + 2, Charge1.posizionerimbalzo.z, 3);
+		Assert.Equal(Match.ins.transform.position.z + 2, Charge1.posizionerimbalzo.z, 3);
 		Assert.True(Match.ball.rigidbody.velocity.z > 0);
+		Match.Contact(Match.ins);
+		Assert.False(Match.ins.GetComponent<DentroS>().enabled);
+
+		Match.intro.animation.Stop();
+		Input.SetMouse(Match.Centre(Match.joystickButton), true);
+		Host.Run(0.3f);
+		Match.ball.transform.position = Match.player1.transform.position = new Vector3(6, 0, 12);
+		Match.Contact(Match.player1);
+		Assert.True(Interact.colpita1);
+		Assert.InRange(Charge1.posizionerimbalzo.z, Match.in1.transform.position.z - 3, Match.in1.transform.position.z);
+		Assert.True(Match.ball.rigidbody.velocity.z < 0);
+		float aim = AI.posizionerimbalzo.x + (AI.posizionerimbalzo.x - AI.posizionepl1.x) / 3;
+		Vector3 start = Match.player0.transform.position;
+		Host.Run(0.5f);
+		Vector3 now = Match.player0.transform.position;
+		Assert.True(Mathf.Abs(now.x - aim) < Mathf.Abs(start.x - aim) && now.z > start.z, start + " -> " + now);
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]

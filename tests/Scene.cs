@@ -54,7 +54,8 @@ public static class Scene
 
 public static class Play
 {
-	// the match level, its statics as a new match has them (toss without waiting, easy, round 1, one set)
+	// the match level, its statics and prefs as a new match has them (toss without waiting, easy, round 1,
+	// one set, the male player chosen)
 	public static void NewMatch(string level = "Tennis Single Serve1p")
 	{
 		Score.ResetScore();
@@ -69,6 +70,7 @@ public static class Play
 		Round.turno = 1;
 		Servizio0.lunch = true;
 		Match.Build(level);
+		PlayerPrefs.SetInt("Player", 1);
 		Host.Frame();
 	}
 }
