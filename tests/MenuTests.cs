@@ -404,7 +404,7 @@ public class MenuFadeTests
 	[Fact]
 	public void ATapOnTourFadesItsMenuOutAndTheTourArrowFadesTheOnePlayerMenuBackIn()
 	{
-		Host.Reset("Tennis Menu");
+		Host.Reset("Tennis Menu 1 Player");
 		Playtour.fadingin = Playtour.fadingout = Arrowtour.fadingin = Newgame.fadingout = false;
 		GameObject[] main = Buttons(100, "Tour", "Exhibition", "Game", "Arrow1pl");
 		GameObject[] tour = Buttons(300, "Arrowtour", "New Game", "Continue", "Game1");
