@@ -57,7 +57,6 @@ public static class Match
 		player1.AddComponent<CharacterController>();
 		for (int i = 0; i < 3; i++) player1.AddComponent<AudioSource>();
 		Add<Look>(player1);
-		// player 1 serves in a "Serve1" level and receives in a "Serve0" one
 		Add<Servizio>(player1).enabled = !receive;
 		Add<Charge1>(player1).enabled = receive;
 		Add<FirstPersonControl>(player1).enabled = receive;
