@@ -298,6 +298,8 @@ public class Dentro0 : MonoBehaviour {
 	DLog("Dentro0 TIEBREAK onservice Serve1p 24");
 	Application.LoadLevel("Tennis Single Serve1p");
 	}
+	if( counter0 + Dentro1.counter1  >  24 )
+	Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(counter0 + Dentro1.counter1) % 4]);
 	}
 	if( !Score.onservice  &&  Score.tiebreak == isTrue )
 	{
@@ -426,6 +428,8 @@ public class Dentro0 : MonoBehaviour {
 	DLog("Dentro0 TIEBREAK Serve0p 24");
 	Application.LoadLevel("Tennis Single Serve0p");
 	}
+	if( counter0 + Dentro1.counter1  >  24 )
+	Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(counter0 + Dentro1.counter1) % 4]);
 	}
 	}
 	

@@ -311,6 +311,8 @@ public class Dentro1 : MonoBehaviour
 				DLog("Dentro1 TIEBREAK onservice Serve1p 24");
 				Application.LoadLevel("Tennis Single Serve1p");
 			}
+			if (Dentro0.counter0 + Dentro1.counter1 > 24)
+				Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
 		}
 
 		if (!Score.onservice && Score.tiebreak == a)
@@ -440,6 +442,8 @@ public class Dentro1 : MonoBehaviour
 				DLog("Dentro1 TIEBREAK Serve0p 24");
 				Application.LoadLevel("Tennis Single Serve0p");
 			}
+			if (Dentro0.counter0 + Dentro1.counter1 > 24)
+				Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
 		}
 	}
 

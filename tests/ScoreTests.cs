@@ -149,6 +149,9 @@ public class LoadLevelTests
 	[InlineData("Tennis Single Serve0ps", true, false, 0, 0, "In0 In0", "Tennis Single Serve1p")]
 	[InlineData("Tennis Single Serve1p", true, true, 0, 0, "In1 In1", "Tennis Single Serve0ps")]
 	[InlineData("Tennis Single Serve0p", false, true, 1, 0, "Out", "Tennis Single Serve1p")]
+	[InlineData("Tennis Single Serve1p", true, true, 12, 12, "Out", "Tennis Single Serve0ps")]
+	[InlineData("Tennis Single Serve0p", false, true, 12, 12, "In0 In0", "Tennis Single Serve1ps")]
+	[InlineData("Tennis Single Serve1p", true, true, 13, 12, "In1 In1", "Tennis Single Serve0p")]
 	public void NextServe(string level, bool onservice, bool tiebreak, int counter0, int counter1, string contacts, string next)
 	{
 		Play.NewMatch(level);

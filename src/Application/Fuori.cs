@@ -326,6 +326,9 @@ public class Fuori : MonoBehaviour
                 DLog("fuori onservice TIEBREAK serve1p 24");
                 Application.LoadLevel("Tennis Single Serve1p");
             }
+
+            if (Dentro0.counter0 + Dentro1.counter1 > 24)
+                Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
         }
 
         if (!Score.onservice && Score.tiebreak == b)
@@ -479,6 +482,9 @@ public class Fuori : MonoBehaviour
                 DLog("fuori TIEBREAK serve0p 24");
                 Application.LoadLevel("Tennis Single Serve0p");
             }
+
+            if (Dentro0.counter0 + Dentro1.counter1 > 24)
+                Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
         }
     }
 
