@@ -94,10 +94,10 @@ public class TourTests
 
 public class RoundTests
 {
-	static readonly string[] Men = { "R. Federer", "R. Nadal", "N. Djokovic", "A. Murray", "J. Del Potro", "D. Ferrer", "T. Berdych", "S. Wawrinka", "J. Tsonga" };
-	static readonly string[] Women = { "S. Williams", "V. Azarenka", "N. Li", "M. Sharapova", "A. Radwanska", "P. Kvitova", "S. Errani", "J. Jankovic", "A. Kerber" };
+	static readonly string[] Men = { "R. Federer", "R. Nadal", "N. Djokovic", "A. Murray", "J. Del Potro", "D. Ferrer", "T. Berdych", "S. Wawrinka", "J. Tsonga", "M. Raonic" };
+	static readonly string[] Women = { "S. Williams", "V. Azarenka", "N. Li", "M. Sharapova", "A. Radwanska", "P. Kvitova", "S. Errani", "J. Jankovic", "A. Kerber", "C. Wozniacki" };
 
-	[Theory] // round 5 of the tour (pref "Round") or of an exhibition (pref "Roundexh"): opponents 1..9
+	[Theory] // round 5 of the tour (pref "Round") or of an exhibition (pref "Roundexh"): opponents 1..10
 	[InlineData(false, 1)]
 	[InlineData(true, 0)]
 	public void Round5OpponentIsTopTenOfPlayersGender(bool exhibition, int player)
@@ -117,18 +117,20 @@ public class RoundTests
 		}
 	}
 
-	[Fact]
-	public void ResetsScoreAndStartsMatchAfterWaitAndMusicFade()
+	[Theory] // the match activates after the waits and the music's fade, or with no music at the waits' end
+	[InlineData(true, 9.6f)]
+	[InlineData(false, 8.6f)]
+	public void ResetsScoreAndStartsMatchAfterWaitAndMusicFade(bool music, float wait)
 	{
 		Host.Reset("Tennis Round");
 		Exhibition.exhibition = false;
 		PlayerPrefs.SetInt("Round", 2);
-		Scene.Music();
+		if (music) Scene.Music();
 		(Score.game11, Score.punto0, Score.setn1, Score.tiebreak, Interact.colpita1) = (2, "40", 1, true, true);
 		Match.Make("Round").AddComponent<Round>();
 		Host.Frame();
 		Assert.Equal((0, "00", 0, false, false), (Score.game11, Score.punto0, Score.setn1, Score.tiebreak, Interact.colpita1));
-		Assert.Equal("Tennis Round", Levels.After(7.6f));
+		Assert.Equal("Tennis Round", Levels.After(wait));
 		Assert.Equal("Tennis Single Serve1p", Levels.After(1.5f));
 		Assert.Empty(Host.errors);
 	}

@@ -21,7 +21,7 @@ public class Round : MonoBehaviour {
 		go_Audio = GameObject.FindGameObjectWithTag("audio");
 	}
 	
-	public void Start()
+	public IEnumerator Start()
 	{
 		
 
@@ -49,7 +49,7 @@ public class Round : MonoBehaviour {
 		Servizio0.serve=true;
 		DentroS.entrata=false;
 
-		opponentnum=Random.Range (51-turno*10,51-turno*10+9);
+		opponentnum=Random.Range (51-turno*10,51-turno*10+10);
 		if (PlayerPrefs.GetInt("Player")==1)
 		{	
 			if (opponentnum==1) PlayerPrefs.SetString("Opponent","R. Federer");
@@ -158,7 +158,7 @@ public class Round : MonoBehaviour {
 			
 		}
 
-		new WaitForSeconds(2);
+		yield return new WaitForSeconds(2);
 		
 
 		op = Application.LoadLevelAsync("Tennis Single Serve1p");
@@ -182,8 +182,8 @@ public class Round : MonoBehaviour {
 			}
 			Destroy(go_Audio);
 			go_Audio=null;
-			op.allowSceneActivation = true;
 		}
+		op.allowSceneActivation = true;
 		
 	}
 	
