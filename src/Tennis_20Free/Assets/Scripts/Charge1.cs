@@ -124,7 +124,7 @@ void OnTriggerExit(Collider other){
 	  else {
 	  
 	  male = ((Magliascelta)GameObject.Find("Player1").GetComponentInChildren(typeof(Magliascelta))).gameObject;
-      male00 = male;
+      male00 = male.transform.parent.gameObject;
 	  
 	  }
 
@@ -483,6 +483,7 @@ if(Diff1 > 7.5){
       hitsound.Play();
      Look.damping = 1.5f;
       tirato = true;
+      tiro = false;
 
       Dentro0.rimbalzo = 0;
       Dentro1.rimbalzo = 0;
@@ -535,6 +536,7 @@ if(Diff1 > 7.5){
       Joystick1.thePower=0;
       EnergyBar.valuer=0;
       tirato = true;
+      tiro = false;
 
       Dentro0.rimbalzo = 0;
       Dentro1.rimbalzo = 0;
