@@ -91,10 +91,10 @@ public class Servizio : MonoBehaviour
 					lunch = false;
 				}
 				
+				lancio = 3;
 				yield return new WaitForSeconds(0.85f);
 				collider.enabled = true;
 				((Charge1)GetComponent(typeof(Charge1))).enabled = true;
-				lancio = 3;
 			}
 		}
 		

@@ -9,7 +9,7 @@ using UnityEngine;
 	public GameObject ball;
 	
 	public void  LateUpdate (){
-		Quaternion rotation = default(Quaternion);
+		Quaternion rotation = transform.rotation;
 		if (smooth)
 		{
 			if (ball==null) ball=GameObject.Find("Ball(Clone)");

@@ -23,6 +23,6 @@ public static bool stopfilm = false;
 
 void Update () {
 	if (!GetComponent<Animation>().isPlaying) AfterIntro();
-    if (Input.GetMouseButtonUp(0)) AfterIntro();
+    else if (Input.GetMouseButtonUp(0)) AfterIntro();
     }
 }

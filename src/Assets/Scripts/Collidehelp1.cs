@@ -61,6 +61,7 @@ public class Collidehelp1 : MonoBehaviour
         if ((rimbalzo >= 2))
         {
             StartCoroutine(loadscene());
+            rimbalzo = 0;
         }
     }
     

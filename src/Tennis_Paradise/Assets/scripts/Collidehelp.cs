@@ -48,6 +48,7 @@ public class Collidehelp : MonoBehaviour{
         
         if(rimbalzo >= 2){  
             StartCoroutine(loadscene());
+            rimbalzo = 0;
         }
     }
     
