@@ -65,7 +65,6 @@ public class MatchTests
 	[Fact] // a first run, with no "Player" pref yet: the receiver animates the model, not its outfit
 	public void Rally_WithoutPlayerPrefAnimatesTheModel()
 	{
-		Score.ResetScore();
 		Match.Build("Tennis Single Serve0p");
 		Host.Frame();
 		Assert.Equal("Male00", Match.player1.GetComponent<Charge1>().male00.name);
