@@ -275,6 +275,8 @@ public class DentroS : MonoBehaviour {
 			if(Dentro0.counter0+Dentro1.counter1 == 24){
 				DLog("DentroS TIEBREAK onservice Serve1p 24");
 				Application.LoadLevel("Tennis Single Serve1p");}	
+			if(Dentro0.counter0+Dentro1.counter1 > 24)
+				Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0+Dentro1.counter1) % 4]);
 
 		}
 
@@ -380,6 +382,8 @@ public class DentroS : MonoBehaviour {
 				if(Dentro0.counter0+Dentro1.counter1 == 24){
 					DLog("DentroS TIEBREAK Serve0p 24");
 					Application.LoadLevel("Tennis Single Serve0p");}
+				if(Dentro0.counter0+Dentro1.counter1 > 24)
+					Application.LoadLevel(new[] { "Tennis Single Serve0p", "Tennis Single Serve1ps", "Tennis Single Serve1p", "Tennis Single Serve0ps" }[(Dentro0.counter0+Dentro1.counter1) % 4]);
 		}
 	}
 }
