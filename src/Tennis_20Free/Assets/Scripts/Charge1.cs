@@ -175,7 +175,7 @@ void OnTriggerExit(Collider other){
     if (!Sybedex.qs)
         absJoyPos = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
    else
-        absJoyPos = new Vector2 (Mathf.Abs(JoystickCircle.outputXY.x), Mathf.Abs(JoystickCircle.outputXY.y));
+        absJoyPos = new Vector2 (JoystickCircle.outputXY.x, Mathf.Abs(JoystickCircle.outputXY.y));
       
       float Diff1 = Vector3.Distance(transform.position, netcollider.transform.position);
       float Diff2 = Vector3.Distance(transform.position, ball.transform.position);
@@ -240,7 +240,7 @@ void OnTriggerExit(Collider other){
       
 }
 if (Sybedex.qs == true){
-if(absJoyPos.x >= 0.1f && character.enabled == true)
+if(Mathf.Abs(absJoyPos.x) >= 0.1f && character.enabled == true)
 {
 
  ((Look1)male00.GetComponent(typeof(Look1))).enabled = false;
