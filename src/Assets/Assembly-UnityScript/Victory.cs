@@ -17,6 +17,7 @@ public class Victory : MonoBehaviour
 
 	public virtual IEnumerator Press()
 	{
+		enabled = false;
 		bool flag = true;
 		if (!Exhibition.exhibition)
 		{

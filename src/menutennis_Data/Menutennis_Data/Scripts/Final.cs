@@ -21,6 +21,7 @@ public class Final : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator Press()
     {
+        enabled = false;
         EMTransition.gameObject.SetActive(true);
         while (GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f)
         {
