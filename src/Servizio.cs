@@ -69,7 +69,7 @@ public class Servizio : MonoBehaviour
 			Look.damping = 3;
 			Time.timeScale = 0.6f;
 			GameObject.FindWithTag ("Male00").animation.Play("serve");
-			if(Onas.qt == false)
+			if(Onas.selected == false)
 			{
 				if(PlayerPrefs.GetInt("Camera") != 0)
 				Look.target = GameObject.FindWithTag ("Ball");
@@ -79,7 +79,7 @@ public class Servizio : MonoBehaviour
 				((Charge1)GetComponent(typeof(Charge1))).enabled = true;
 				lancio = 3;
 			}
-			if (Onas.qt == true)
+			if (Onas.selected == true)
 			{
 				if(PlayerPrefs.GetInt("Camera") != 0)
 				Look.target = GameObject.FindWithTag ("Ball");

@@ -185,7 +185,7 @@ public class StopTests
 		Play.NewMatch();
 		Score.punto1 = "30";
 		Stop.velocitapalla = Vector3.zero;
-		Onas.qt = true;
+		Onas.selected = true;
 		Match.Toss();
 		Vector3 tossed = Match.ball.rigidbody.velocity;
 		Scene.Click(Match.stop);

@@ -24,7 +24,7 @@ public class MatchTests
 	public void Serve_WithOnasTheTossWaits()
 	{
 		Play.NewMatch();
-		Onas.qt = true;
+		Onas.selected = true;
 		Match.Toss();
 		Assert.False(Match.player1.GetComponent<Charge1>().enabled);
 		Host.Run(1.5f);

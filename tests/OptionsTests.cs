@@ -10,13 +10,13 @@ public class OptionsTests
 		Host.Reset("Tennis Menu Options");
 		Labelsets.sets = 1;
 		Labelgames.games = 3;
-		Ont.qu = false;
-		Onas.qt = true;
-		Offas.qp = false;
+		Ont.selected = false;
+		Onas.selected = true;
+		Offas.selected = false;
 		Racquet.racquet = 1;
 		Player.player = 2;
-		B1.na = true;
-		B3.nb = false;
+		B1.selected = true;
+		B3.selected = false;
 		UILabel sets = Match.Make("Sets", "labelsets").AddComponent<UILabel>();
 		GameObject setsButton = Match.Make("SetsButton");
 		setsButton.AddComponent<Labelsets>();
@@ -47,10 +47,10 @@ public class OptionsTests
 		Host.Frame();
 		Assert.Equal(("3", 3), (sets.text, PlayerPrefs.GetInt("Set")));
 		Assert.Equal(("4", 4), (gamesLabel.text, Labelgames.games));
-		Assert.True(Ont.qu);
-		Assert.Equal((true, false), (Offas.qp, Onas.qt));
+		Assert.True(Ont.selected);
+		Assert.Equal((true, false), (Offas.selected, Onas.selected));
 		Assert.Equal((0f, 0.5f), (offas.guiTexture.color.b, onas.guiTexture.color.b));
-		Assert.Equal((true, false), (B1.na, B3.nb));
+		Assert.Equal((true, false), (B1.selected, B3.selected));
 		Assert.Equal((0f, 0.5f), (b1.guiTexture.color.b, b3.guiTexture.color.b));
 
 		back.SendMessage("OnClick");

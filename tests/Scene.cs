@@ -64,7 +64,7 @@ public static class Play
 		Joystick1.pressed = Joystick1.increasing = false;
 		Joystick1.thePower = 0;
 		Joystick1.swipeangle = Vector2.zero;
-		Onas.qt = false;
+		Onas.selected = false;
 		Labeldifficulty.difficulty = 0;
 		Labelsets.sets = 1;
 		Round.turno = 1;

@@ -4,7 +4,7 @@ using UnityEngine;
 	public class Offar : MonoBehaviour {
 
 	private GUITexture gui;
-	public static bool qo=true;
+	public static bool selected=true;
 	
 	public void  Start (){
 			Debug.Log("offar "+gameObject.name);
@@ -18,7 +18,7 @@ using UnityEngine;
 
 			ru=true;
 
-			if ( qo==ru)
+			if ( selected==ru)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -26,7 +26,7 @@ using UnityEngine;
             guiTexture.color = w;
 		}
 
-		if (qo==false)
+		if (selected==false)
 		{
 		    float z = 0.5f;
             Color y = guiTexture.color;
@@ -42,8 +42,8 @@ using UnityEngine;
 			Touch touch= Input.GetTouch(i);
 
           if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
-            qo = true; 
-            Sybedex.qs = false;
+            selected = true; 
+            Sybedex.selected = false;
 
             
         }

@@ -4,7 +4,7 @@ using UnityEngine;
 	public class Offas : MonoBehaviour {
 
 	private GUITexture gui;
-	public static bool qp;
+	public static bool selected;
 	
 	public void  Start (){
 			gui =  (GUITexture) GetComponent(typeof(GUITexture));
@@ -17,7 +17,7 @@ using UnityEngine;
 
 			ru=true;
 
-			if ( qp==ru)
+			if ( selected==ru)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -25,7 +25,7 @@ using UnityEngine;
             guiTexture.color = w;
 		}
 
-		if (qp==false)
+		if (selected==false)
 		{
 		    float z = 0.5f;
             Color y = guiTexture.color;
@@ -41,8 +41,8 @@ using UnityEngine;
 			Touch touch= Input.GetTouch(i);
 
           if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
-            qp = true;
-    		Onas.qt = false;
+            selected = true;
+    		Onas.selected = false;
             
         }
 	}

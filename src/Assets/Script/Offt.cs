@@ -4,7 +4,7 @@ using UnityEngine;
 	public class Offt : MonoBehaviour {
 
 	private GUITexture gui;
-	public static bool qq=true;
+	public static bool selected=true;
 	
 	public void  Start (){
 			gui =  (GUITexture) GetComponent(typeof(GUITexture));
@@ -17,7 +17,7 @@ using UnityEngine;
 
 			ru=true;
 
-			if ( qq==ru)
+			if ( selected==ru)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -25,7 +25,7 @@ using UnityEngine;
             guiTexture.color = w;
 		}
 
-		if (qq==false)
+		if (selected==false)
 		{
 		    float z = 0.5f;
             Color y = guiTexture.color;
@@ -40,8 +40,8 @@ using UnityEngine;
 			Touch touch= Input.GetTouch(i);
 
           if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
-            qq = true;    
-            Ont.qu = false;
+            selected = true;    
+            Ont.selected = false;
             
         }
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 	public class Offv : MonoBehaviour {
 
 	private GUITexture gui;
-	public static bool qr=true;
+	public static bool selected=true;
 	
 	public void  Start (){
 			gui =  (GUITexture) GetComponent(typeof(GUITexture));
@@ -16,7 +16,7 @@ using UnityEngine;
 		bool ru;
 		ru=true;
 		
-		if ( qr==ru)
+		if ( selected==ru)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -24,7 +24,7 @@ using UnityEngine;
             guiTexture.color = w;
 		}
 
-		if (qr==false)
+		if (selected==false)
 		{
 		    float z = 0.5f;
             Color y = guiTexture.color;
@@ -39,8 +39,8 @@ using UnityEngine;
 			Touch touch= Input.GetTouch(i);
 
           if ( (touch.phase == TouchPhase.Ended) && guiTexture.HitTest(touch.position) ) {
-            qr = true;    
-            Onv.qv = false;
+            selected = true;    
+            Onv.selected = false;
             
         }
 	}

@@ -4,18 +4,18 @@ using UnityEngine;
 public class B1 : MonoBehaviour {
 
     [System.NonSerialized]
-    public static bool na = true;
+    public static bool selected = true;
 
 	void Update () {
         var w = GetComponent<GUITexture>().color;
-        w.b = na ? 0 : 0.5f;
+        w.b = selected ? 0 : 0.5f;
         GetComponent<GUITexture>().color = w;
         if (GameObject.Find("B1").guiTexture.enabled)
           foreach (var t in Input.touches)
             if (t.phase == TouchPhase.Ended && GetComponent<GUITexture>().HitTest(t.position))
             {
-              na = true;
-              B3.nb = false;
+              selected = true;
+              B3.selected = false;
             }
 	}
 }

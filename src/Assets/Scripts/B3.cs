@@ -5,7 +5,7 @@ public class B3 : MonoBehaviour {
 
     private GUITexture gui;
     [System.NonSerialized]
-    public static bool nb = false;
+    public static bool selected = false;
  
 	void Start () {
     gui = (GUITexture)GetComponent(typeof(GUITexture));
@@ -15,7 +15,7 @@ public class B3 : MonoBehaviour {
         
 
         var ru = true;
-         if (nb == ru)
+         if (selected == ru)
         {
           var i = 0;
           var w = GetComponent<GUITexture>().color;
@@ -24,7 +24,7 @@ public class B3 : MonoBehaviour {
         
 		}
         
-        if (nb == false)
+        if (selected == false)
         { 
           var x = 0.5f;
           var y = GetComponent<GUITexture>().color;
@@ -41,8 +41,8 @@ public class B3 : MonoBehaviour {
        {
          if (GetComponent<GUITexture>().HitTest(t.position)) 
         {
-          nb = true;
-          B1.na = false;
+          selected = true;
+          B1.selected = false;
         }
        }
       }

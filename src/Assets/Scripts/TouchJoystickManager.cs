@@ -8,7 +8,7 @@ public class TouchJoystickManager
 
     public virtual void Awake()
     {
-        Sybedex.qs = true;
+        Sybedex.selected = true;
         this.joy = (JoystickCircle)this.GetComponent(typeof(JoystickCircle));
         bool condition = true;
         if (UnityEngine.Application.loadedLevelName == "Tennis Help 1" || UnityEngine.Application.loadedLevelName == "Tennis Help")
@@ -20,7 +20,7 @@ public class TouchJoystickManager
 
     public virtual void ToggleJoystick(bool b)
     {
-        if (Sybedex.qs)
+        if (Sybedex.selected)
         {
             if (b)
             {

@@ -5,7 +5,7 @@ public class Onas : MonoBehaviour {
 
 	
 	private GUITexture gui;
-	public static bool qt=true;
+	public static bool selected=true;
 	
 	
 	public void Start () {
@@ -14,7 +14,7 @@ public class Onas : MonoBehaviour {
 	
 	public void Update () {	
 	
-    if(qt==true)
+    if(selected==true)
     {
         int i=0;
 		Color tempcolor = guiTexture.color;
@@ -22,7 +22,7 @@ public class Onas : MonoBehaviour {
 		guiTexture.color = tempcolor;
     }	
 	
-     if(qt==false)
+     if(selected==false)
     {
         
         
@@ -41,8 +41,8 @@ public class Onas : MonoBehaviour {
 				Touch touch = Input.GetTouch(i);
 				
 				if (touch.phase == TouchPhase.Ended && guiTexture.HitTest( touch.position )) {
-				    qt = true;
-					Offas.qp = false;
+				    selected = true;
+					Offas.selected = false;
 				}
 			}
 		}

@@ -3,14 +3,14 @@ using UnityEngine;
 [System.Serializable]
 public class Ont : MonoBehaviour {
   
-  public static bool qu=false;
+  public static bool selected=false;
   
   
   public void Awake ()
   {
-    if(qu==true)
+    if(selected==true)
         ((UICheckbox)GetComponent(typeof(UICheckbox))).startsChecked = true;
-    if(qu==false)
+    if(selected==false)
         ((UICheckbox)GetComponent(typeof(UICheckbox))).startsChecked = false;
   }
   
@@ -18,9 +18,9 @@ public class Ont : MonoBehaviour {
   public void Update ()
   {
      if(((UICheckbox)GetComponent(typeof(UICheckbox))).isChecked==true)
-        qu=true;
+        selected=true;
      else
-        qu=false;   
+        selected=false;   
   }
   
 }

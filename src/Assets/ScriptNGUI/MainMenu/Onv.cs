@@ -3,14 +3,14 @@ using UnityEngine;
 [System.Serializable]
 public class Onv : MonoBehaviour {
   
-  public static bool qv=true;
+  public static bool selected=true;
   
   
   public void Awake ()
   {
-    if(qv==true)
+    if(selected==true)
         ((UICheckbox)GetComponent(typeof(UICheckbox))).startsChecked = true;
-    if(qv==false)
+    if(selected==false)
         ((UICheckbox)GetComponent(typeof(UICheckbox))).startsChecked = false;
   }
   
@@ -20,9 +20,9 @@ public class Onv : MonoBehaviour {
     
     
      if(((UICheckbox)GetComponent(typeof(UICheckbox))).isChecked==true)
-        qv=true;
+        selected=true;
      else
-        qv=false;
+        selected=false;
     
        
   }

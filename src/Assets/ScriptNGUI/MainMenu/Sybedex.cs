@@ -4,7 +4,7 @@ using UnityEngine;
 public class Sybedex : MonoBehaviour {
 
 	private GUITexture gui;
-	public static bool qs=false;
+	public static bool selected=false;
 	
 	
 	public void Start () {
@@ -13,7 +13,7 @@ public class Sybedex : MonoBehaviour {
 	
 	public void Update () {	
 	
-    if(qs==true)
+    if(selected==true)
     {
         int i=0;
 		Color tempcolor = guiTexture.color;
@@ -21,7 +21,7 @@ public class Sybedex : MonoBehaviour {
 		guiTexture.color = tempcolor;
     }	
 	
-     if(qs==false)
+     if(selected==false)
     {
         
         
@@ -41,8 +41,8 @@ public class Sybedex : MonoBehaviour {
 				Touch touch = Input.GetTouch(i);
 				
 				if (touch.phase == TouchPhase.Ended && guiTexture.HitTest( touch.position )) {
-				    qs = true;
-                    Offar.qo = false;
+				    selected = true;
+                    Offar.selected = false;
 					
 				}
 			}

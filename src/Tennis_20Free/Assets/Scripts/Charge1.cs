@@ -83,7 +83,7 @@ void OnTriggerExit(Collider other){
 	        }
 	
 	void Start (){
-	    if (Sybedex.qs)
+	    if (Sybedex.selected)
       moveTouchPad = (JoystickCircle)GameObject.FindWithTag("joysticksingle").GetComponent(typeof (JoystickCircle));
       
       male00 = GameObject.FindWithTag("Male00");
@@ -172,7 +172,7 @@ void OnTriggerExit(Collider other){
       if ( male00 == null )
         male00 = GameObject.FindWithTag("Male00");
 
-    if (!Sybedex.qs)
+    if (!Sybedex.selected)
         absJoyPos = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
    else
         absJoyPos = new Vector2 (JoystickCircle.outputXY.x, Mathf.Abs(JoystickCircle.outputXY.y));
@@ -184,7 +184,7 @@ void OnTriggerExit(Collider other){
       tirato = true;
       }
       
-      if(!Sybedex.qs){
+      if(!Sybedex.selected){
       if(Joystick1.increasing == true)
       character.enabled = false;
       else{
@@ -198,7 +198,7 @@ void OnTriggerExit(Collider other){
 
       if(!((Servizio)GetComponent(typeof(Servizio))).enabled && Application.loadedLevelName != "Tennis Help" && Application.loadedLevelName != "Tennis Help 1" &&  Application.loadedLevelName != "Tennis Help 3"){ 
       
-      if(!Sybedex.qs){
+      if(!Sybedex.selected){
       if(absJoyPos.y > 0 && character.enabled == true)
       {
       ((Look1)male00.GetComponent(typeof(Look1))).enabled = false;
@@ -239,14 +239,14 @@ void OnTriggerExit(Collider other){
      
       
 }
-if (Sybedex.qs == true){
+if (Sybedex.selected == true){
 if(Mathf.Abs(absJoyPos.x) >= 0.1f && character.enabled == true)
 {
 
  ((Look1)male00.GetComponent(typeof(Look1))).enabled = false;
 
 
-        if (!Sybedex.qs)
+        if (!Sybedex.selected)
             male00.animation["run"].speed = 1;
         else
             male00.animation["run"].speed = moveTouchPad.outputForce;
@@ -264,7 +264,7 @@ if(Mathf.Abs(absJoyPos.x) >= 0.1f && character.enabled == true)
       
       
       }
-      else if(Sybedex.qs == true&& stopanimation == false && Joystick1.pressed == false){
+      else if(Sybedex.selected == true&& stopanimation == false && Joystick1.pressed == false){
        ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       male00.animation.CrossFade("idle");
 
@@ -463,7 +463,7 @@ if(Diff1 > 7.5){
       tiro = true;
       }
 
-       if (!Sybedex.qs && inTrigger == tg && tiro == tg){
+       if (!Sybedex.selected && inTrigger == tg && tiro == tg){
       if (myTransform.position.z - ball.transform.position.z >0.3f)
       { 
       
@@ -500,7 +500,7 @@ if(Diff1 > 7.5){
       }
       }
 
-      if (Sybedex.qs == true && inTrigger == tg && tiro == tg){
+      if (Sybedex.selected == true && inTrigger == tg && tiro == tg){
       if (myTransform.position.z - ball.transform.position.z >0.3f)
       { 
       
@@ -552,7 +552,7 @@ if(Diff1 > 7.5){
       }
 		
 
-		if(!Sybedex.qs && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
+		if(!Sybedex.selected && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
       
       ball.rigidbody.velocity = Vector3.zero;
 
@@ -578,7 +578,7 @@ if(Diff1 > 7.5){
      
 		}
 		
-		if(Sybedex.qs == true && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
+		if(Sybedex.selected == true && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
       
       ball.rigidbody.velocity = Vector3.zero;
 

@@ -31,7 +31,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        if (Sybedex.qs) moveTouchPad = (JoystickCircle)GameObject.FindWithTag("joysticksingle").GetComponent(typeof(JoystickCircle));
+        if (Sybedex.selected) moveTouchPad = (JoystickCircle)GameObject.FindWithTag("joysticksingle").GetComponent(typeof(JoystickCircle));
         thisTransform = (UnityEngine.Transform)GetComponent(typeof(UnityEngine.Transform));
         character = (UnityEngine.CharacterController)GetComponent(typeof(UnityEngine.CharacterController));
         speed = UnityEngine.PlayerPrefs.GetInt("Speed") / 50;
@@ -57,14 +57,14 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
 
     public virtual void OnEndGame()
     {
-        if (Sybedex.qs) moveTouchPad.Disable();
+        if (Sybedex.selected) moveTouchPad.Disable();
         enabled = false;
     }
 
     public virtual void Update()
     {
         bool on = true;
-        if (!Sybedex.qs)
+        if (!Sybedex.selected)
         {
             movement = thisTransform.TransformDirection(new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Horizontal"), 0, UnityEngine.Input.GetAxis("Vertical")));
             movement.y = 0;
@@ -88,7 +88,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (Sybedex.qs == on)
+        if (Sybedex.selected == on)
         {
             movement = thisTransform.TransformDirection(new UnityEngine.Vector3(JoystickCircle.outputXY.x, 0, JoystickCircle.outputXY.y));
             movement.y = 0;
