@@ -111,13 +111,12 @@ public class Dentro0 : MonoBehaviour {
 	
 	public virtual IEnumerator loadlevel()
 	{
-	bool isTrue = true;
 	Servizio.prima = true;
 	Servizio0.prima = true;
 	yield return new WaitForSeconds(1);
 	((Score)scoreboard.GetComponent(typeof(Score))).enabled = true;
 	yield return new WaitForSeconds(3);
-	if( Score.onservice == isTrue  &&  !Score.tiebreak )
+	if( Score.onservice  &&  !Score.tiebreak )
 	{
 	if( (Application.loadedLevelName  ==  "Tennis Single Serve0p") )
 	{
@@ -171,7 +170,7 @@ public class Dentro0 : MonoBehaviour {
 	Application.LoadLevel("Tennis Single Serve0p");
 	}
 	}
-	if( Score.onservice  ==  isTrue  &&  Score.tiebreak  ==  isTrue )
+	if( Score.onservice  &&  Score.tiebreak )
 	{
 	if( counter0 + Dentro1.counter1  ==  0 )
 	{
@@ -301,7 +300,7 @@ public class Dentro0 : MonoBehaviour {
 	if( counter0 + Dentro1.counter1  >  24 )
 	Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(counter0 + Dentro1.counter1) % 4]);
 	}
-	if( !Score.onservice  &&  Score.tiebreak == isTrue )
+	if( !Score.onservice  &&  Score.tiebreak )
 	{
 	if( counter0 + Dentro1.counter1  ==  0 )
 	{

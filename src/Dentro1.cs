@@ -122,14 +122,13 @@ public class Dentro1 : MonoBehaviour
 
   public virtual IEnumerator loadlevel()
   {
-    bool a = true;
 		Servizio.prima = true;
 		Servizio0.prima = true;
 		yield return new WaitForSeconds(1);
 		((Score) this.scoreboard.GetComponent(typeof(Score))).enabled = true;
 		yield return new WaitForSeconds(3);
 
-		if (Score.onservice == a && !Score.tiebreak)
+		if (Score.onservice && !Score.tiebreak)
 		{
 			if (Application.loadedLevelName == "Tennis Single Serve0p")
 			{
@@ -184,7 +183,7 @@ public class Dentro1 : MonoBehaviour
 			}
 		}
 
-		if (Score.onservice == a && Score.tiebreak == a)
+		if (Score.onservice && Score.tiebreak)
 		{
 			if (Dentro0.counter0 + Dentro1.counter1 == 0)
 			{
@@ -315,7 +314,7 @@ public class Dentro1 : MonoBehaviour
 				Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
 		}
 
-		if (!Score.onservice && Score.tiebreak == a)
+		if (!Score.onservice && Score.tiebreak)
 		{
 			if (Dentro0.counter0 + Dentro1.counter1 == 0)
 			{

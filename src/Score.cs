@@ -199,7 +199,6 @@ public class Score : MonoBehaviour
 	
 	public void Update()
 	{
-		bool boh = true;
 		if(Labelsets.sets == 1 && setn1 == 1)
 			((Winner1)scoreboard.GetComponent(typeof(Winner1))).enabled = true;
 		if(Labelsets.sets == 3 && setn1 == 2)
@@ -208,16 +207,16 @@ public class Score : MonoBehaviour
 			((Winner0)scoreboard.GetComponent(typeof(Winner0))).enabled = true;
 		if(Labelsets.sets == 3 && setn0 == 2)
 			((Winner0)scoreboard.GetComponent(typeof(Winner0))).enabled = true;
-		if(set01 == boh && set02 == false && set03 == false && tiebreak == false)
+		if(set01 && set02 == false && set03 == false && tiebreak == false)
 			set1();
 		
-		if(set01 == false && set02 == boh && set03 == false && tiebreak == false)	
+		if(set01 == false && set02 && set03 == false && tiebreak == false)	
 			set2();
 		
-		if(set01 == false && set02 == false && set03 == boh && tiebreak == false)
+		if(set01 == false && set02 == false && set03 && tiebreak == false)
 			set3();
 		
-		if(set01 == boh)//chiudo set
+		if(set01)//chiudo set
 		{
 			if(game10 == 3 && game11 == 0)
 			{
@@ -262,7 +261,7 @@ public class Score : MonoBehaviour
 				tiebreak1();
 			}
 		}
-		if(set02 == boh)
+		if(set02)
 		{
 			if(game20 == 3 && game21 == 0)
 			{
@@ -322,7 +321,7 @@ public class Score : MonoBehaviour
 				tiebreak2();
 			}
 		}
-		if(set03 == boh)
+		if(set03)
 		{
 			if(game30 == 3 && game31 == 0)
 			{
@@ -378,8 +377,7 @@ public class Score : MonoBehaviour
 	
 	public void onserve()
 	{
-		bool boo = true;
-		if(onservice == boo)
+		if(onservice)
 		{
 			onservice = false;
 		}

@@ -57,8 +57,7 @@ public class Servizio : MonoBehaviour
 	
 	public IEnumerator serve1()
 	{
-		bool boo = true;
-		if(lancio == 1 && Cameramotion.stopfilm == boo && Joystick1.pressed == boo)
+		if(lancio == 1 && Cameramotion.stopfilm && Joystick1.pressed)
 		{
 			lancio = 2;
 		}
@@ -85,7 +84,7 @@ public class Servizio : MonoBehaviour
 				Look.target = GameObject.FindWithTag ("Ball");
 				((Charge1)GetComponent(typeof(Charge1))).enabled = false;
 				ball.rigidbody.useGravity = true;
-				if(lunch == boo)
+				if(lunch)
 				{
 					ball.rigidbody.velocity = new Vector3(0.2f,6.5f,-0.5f);
 					lunch = false;
@@ -98,7 +97,7 @@ public class Servizio : MonoBehaviour
 			}
 		}
 		
-		if(lancio == 3 && Interact.colpita1 == boo)
+		if(lancio == 3 && Interact.colpita1)
 			{up = false;
 			}
 	}

@@ -44,7 +44,6 @@ public class Servizio0 : MonoBehaviour
 	
 	public IEnumerator Serve0()
 	{
-		bool boh = true;
 		if(male != null)
 			male.animation.Play("serve");
 		if(female != null)
@@ -53,7 +52,7 @@ public class Servizio0 : MonoBehaviour
 		collider.enabled = false;
 		yield return new WaitForSeconds(0.3f);
 		ball.rigidbody.useGravity = true;
-		if(lunch == boh)
+		if(lunch)
 		{
 			ball.rigidbody.velocity = Vector3.zero;
 			ball.rigidbody.velocity = new Vector3(0f,8.5f,0f);

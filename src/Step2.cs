@@ -12,9 +12,8 @@ public class Step2 : MonoBehaviour{
 	
 	public virtual void Update ()
 	{
-		bool camera = true;
 		select();
-		if (GameObject.Find ("Step2").guiTexture.color.a >= 0.5f && GameObject.Find ("Step2").guiTexture.enabled == camera && Input.touchCount > 0) {
+		if (GameObject.Find ("Step2").guiTexture.color.a >= 0.5f && GameObject.Find ("Step2").guiTexture.enabled && Input.touchCount > 0) {
 			for (int i = 0; i < Input.touchCount; i++) {
 				Touch touch = Input.GetTouch(i);
 				if (((touch.phase == TouchPhase.Ended)) && guiTexture.HitTest(touch.position)) fadingin = true;
@@ -24,8 +23,7 @@ public class Step2 : MonoBehaviour{
 	
 	public virtual void select ()
 	{
-		bool ciao = true;
-		if (fadingin == ciao) {
+		if (fadingin) {
 			int verde = 0;
 			Color temp = guiTexture.color;
 			float blue = (temp.b=verde);
@@ -40,7 +38,7 @@ public class Step2 : MonoBehaviour{
 				fadingin = false;
 			}
 		}
-		if (fadingout == ciao) {
+		if (fadingout) {
 			float blu = 0.5f;
 			Color temp = guiTexture.color;
 			float blue = (temp.b=blu);

@@ -11,8 +11,7 @@ public class Swipeicon : MonoBehaviour{
 	
 	public virtual void Update ()
 	{
-		bool camera = true;
-		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) if (Sybedex.selected == camera) Sybedex.selected = false; else Sybedex.selected = true;
+		if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)) if (Sybedex.selected) Sybedex.selected = false; else Sybedex.selected = true;
 	}
 	
 	public virtual void Main ()

@@ -107,13 +107,12 @@ public class Fuori : MonoBehaviour
 
     public virtual IEnumerator loadlevel()
     {
-        bool b = true;
         Servizio.prima = true;
         Servizio0.prima = true;
         yield return new WaitForSeconds(1);
         ((Score)scoreboard.GetComponent(typeof(Score))).enabled = true;
         yield return new WaitForSeconds(3);
-        if (Score.onservice == b && !Score.tiebreak)
+        if (Score.onservice && !Score.tiebreak)
         {
             if (Application.loadedLevelName == "Tennis Single Serve0p")
             {
@@ -175,7 +174,7 @@ public class Fuori : MonoBehaviour
             }
         }
 
-        if (Score.onservice == b && Score.tiebreak == b)
+        if (Score.onservice && Score.tiebreak)
         {
             if (Dentro0.counter0 + Dentro1.counter1 == 0)
             {
@@ -331,7 +330,7 @@ public class Fuori : MonoBehaviour
                 Application.LoadLevel(new[] { "Tennis Single Serve1p", "Tennis Single Serve0ps", "Tennis Single Serve0p", "Tennis Single Serve1ps" }[(Dentro0.counter0 + Dentro1.counter1) % 4]);
         }
 
-        if (!Score.onservice && Score.tiebreak == b)
+        if (!Score.onservice && Score.tiebreak)
         {
             if (Dentro0.counter0 + Dentro1.counter1 == 0)
             {

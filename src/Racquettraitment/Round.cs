@@ -14,9 +14,8 @@ public class Round : MonoBehaviour {
 	
 	public void Awake()
 	{
-		bool a = true;
 		if (Exhibition.exhibition == false && PlayerPrefs.HasKey("Round"))	turno = PlayerPrefs.GetInt("Round");
-		if (Exhibition.exhibition == a && PlayerPrefs.HasKey("Roundexh"))	turno = PlayerPrefs.GetInt("Roundexh");
+		if (Exhibition.exhibition && PlayerPrefs.HasKey("Roundexh"))	turno = PlayerPrefs.GetInt("Roundexh");
 		
 		go_Audio = GameObject.FindGameObjectWithTag("audio");
 	}

@@ -10,23 +10,22 @@ public class Textured : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-		if (Grass.grass == flag && !Hardb.hardb && !Hardg.hardg && !Clay.clay)
+		if (Grass.grass && !Hardb.hardb && !Hardg.hardg && !Clay.clay)
 		{
 			renderer.material.mainTexture = (Texture)Resources.Load("grass");
 			court = 1;
 		}
-		if (!Grass.grass && Hardb.hardb == flag && !Hardg.hardg && !Clay.clay)
+		if (!Grass.grass && Hardb.hardb && !Hardg.hardg && !Clay.clay)
 		{
 			renderer.material.mainTexture = (Texture)Resources.Load("hardbg");
 			court = 2;
 		}
-		if (!Grass.grass && !Hardb.hardb && Hardg.hardg == flag && !Clay.clay)
+		if (!Grass.grass && !Hardb.hardb && Hardg.hardg && !Clay.clay)
 		{
 			renderer.material.mainTexture = (Texture)Resources.Load("hardg");
 			court = 3;
 		}
-		if (!Grass.grass && !Hardb.hardb && !Hardg.hardg && Clay.clay == flag)
+		if (!Grass.grass && !Hardb.hardb && !Hardg.hardg && Clay.clay)
 		{
 			renderer.material.mainTexture = (Texture)Resources.Load("clay");
 			court = 4;

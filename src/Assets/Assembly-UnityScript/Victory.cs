@@ -18,7 +18,6 @@ public class Victory : MonoBehaviour
 	public virtual IEnumerator Press()
 	{
 		enabled = false;
-		bool flag = true;
 		if (!Exhibition.exhibition)
 		{
 			PlayerPrefs.SetInt("Rank", Tour.rank - Round.turno * 2);
@@ -50,7 +49,7 @@ public class Victory : MonoBehaviour
 				Application.LoadLevel("Tennis Menu 1 Player");
 			}
 		}
-		if (Exhibition.exhibition == flag)
+		if (Exhibition.exhibition)
 		{
 			Round.turno = 1;
 			PlayerPrefs.SetInt("Roundexh", 1);

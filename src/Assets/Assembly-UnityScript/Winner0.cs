@@ -18,7 +18,6 @@ public class Winner0 : MonoBehaviour
 
 	public virtual IEnumerator victory()
 	{
-		bool flag = true;
 		((Score)GameObject.FindGameObjectWithTag("Scoreboard").GetComponent(typeof(Score))).enabled = false;
 		yield return new WaitForSeconds(2.5f);
 		if (!Exhibition.exhibition)
@@ -38,7 +37,7 @@ public class Winner0 : MonoBehaviour
 				Application.LoadLevel("Tennis Menu 1 Player");
 			}
 		}
-		if (Exhibition.exhibition == flag)
+		if (Exhibition.exhibition)
 		{
 			Round.turno = 1;
 			PlayerPrefs.SetInt("Roundexh", 1);

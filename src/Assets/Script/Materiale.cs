@@ -12,19 +12,17 @@ using UnityEngine;
 		public static int material1=0;
 
 		public void  Start (){
-				bool a;
 
-				a=true;
-				if (Grass.grass==a && Hardb.hardb==false && Hardg.hardg==false && Clay.clay==false)
+				if (Grass.grass && Hardb.hardb==false && Hardg.hardg==false && Clay.clay==false)
 				collider.material = grassmaterial;
 
-				if (Grass.grass==false && Hardb.hardb==a && Hardg.hardg==false && Clay.clay==false)
+				if (Grass.grass==false && Hardb.hardb && Hardg.hardg==false && Clay.clay==false)
 				collider.material = hardbmaterial;
 
-				if (Grass.grass==false && Hardb.hardb==false && Hardg.hardg==a && Clay.clay==false)
+				if (Grass.grass==false && Hardb.hardb==false && Hardg.hardg && Clay.clay==false)
 				collider.material = hardgmaterial;
 
-				if (Grass.grass==false && Hardb.hardb==false && Hardg.hardg==false && Clay.clay==a)
+				if (Grass.grass==false && Hardb.hardb==false && Hardg.hardg==false && Clay.clay)
 				collider.material = claymaterial;
 				material = material1 = 0;
 	}

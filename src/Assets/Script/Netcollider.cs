@@ -22,9 +22,7 @@ using UnityEngine;
 		}
 
 		public void  Update (){
-			bool a;
-			a=true;
 
-			if (playerstop==a) (GameObject.FindWithTag("Player1").GetComponent(typeof(CharacterController)) as CharacterController).enabled=false;
+			if (playerstop) (GameObject.FindWithTag("Player1").GetComponent(typeof(CharacterController)) as CharacterController).enabled=false;
 		}
 }

@@ -16,11 +16,9 @@ using UnityEngine;
 		}
 
 public void  select (){
-			bool sp;
 
-			sp=true;
 
-			if (fadingout==sp)
+			if (fadingout)
 		{
 		((GameObject) GameObject.Find("Tour")).guiTexture.enabled = true;
 		((GameObject) GameObject.Find("Arrow1pl")).guiTexture.enabled = true;

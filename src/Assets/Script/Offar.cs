@@ -14,11 +14,9 @@ using UnityEngine;
 
 
 	public void  Update (){
-			bool ru;
 
-			ru=true;
 
-			if ( selected==ru)
+			if (selected)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -35,7 +33,7 @@ using UnityEngine;
 		}
 
 
-	if (((GameObject) GameObject.Find("Offar")).guiTexture.enabled==ru)
+	if (((GameObject) GameObject.Find("Offar")).guiTexture.enabled)
 		{
 		if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

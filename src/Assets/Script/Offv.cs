@@ -13,10 +13,8 @@ using UnityEngine;
 
 	public void  Update (){
 
-		bool ru;
-		ru=true;
 		
-		if ( selected==ru)
+		if (selected)
 		{
 		    int i = 0;
             Color w = guiTexture.color;
@@ -32,7 +30,7 @@ using UnityEngine;
             guiTexture.color = y;
 		}
 	
-		if (((GameObject) GameObject.Find("Offv")).guiTexture.enabled==ru)
+		if (((GameObject) GameObject.Find("Offv")).guiTexture.enabled)
 		{
         if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

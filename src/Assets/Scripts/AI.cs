@@ -110,13 +110,12 @@ public class AI
 
     public virtual void Update()
     {
-        bool vv = true;
         float distance = UnityEngine.Vector3.Distance(this.target.transform.position, this.transform.position);
         if (!(this.target.transform.position.z > this.transform.position.z - 1))
             this.Male01.animation.CrossFade("fermo");
         if (Labeldifficulty.difficulty == 0)
         {
-            if (!Interact.colpita0 && Interact.colpita1 == vv
+            if (!Interact.colpita0 && Interact.colpita1
                 && !(this.target.transform.position.z < this.transform.position.z) && !((DentroS)(UnityEngine.GameObject.FindWithTag("InS").GetComponent(typeof(DentroS)))).enabled)
             {
                 if (Round.turno == 1)
@@ -135,7 +134,7 @@ public class AI
                 this.myTransform.position = newpos;
                 risposta = false;
             }
-            else if (Interact.colpita0 == vv && !this.risposta)
+            else if (Interact.colpita0 && !this.risposta)
             {
                 if (!this.Male01.animation.isPlaying)
                     this.Male01.animation.CrossFade("runback");
@@ -154,7 +153,7 @@ public class AI
         }
         if (Labeldifficulty.difficulty == 1)
         {
-            if (!Interact.colpita0 && Interact.colpita1 == vv
+            if (!Interact.colpita0 && Interact.colpita1
                 && !(this.target.transform.position.z < this.transform.position.z) && !((DentroS)(UnityEngine.GameObject.FindWithTag("InS").GetComponent(typeof(DentroS)))).enabled)
             {
                 if (Round.turno == 1)
@@ -173,7 +172,7 @@ public class AI
                 this.myTransform.position = newpos;
                 risposta = false;
             }
-            else if (Interact.colpita0 == vv && !this.risposta)
+            else if (Interact.colpita0 && !this.risposta)
             {
                 if (!this.Male01.animation.isPlaying)
                     this.Male01.animation.CrossFade("runback");
@@ -192,7 +191,7 @@ public class AI
         }
         if (Labeldifficulty.difficulty == 2)
         {
-            if (!Interact.colpita0 && Interact.colpita1 == vv
+            if (!Interact.colpita0 && Interact.colpita1
                 && !(this.target.transform.position.z < this.transform.position.z) && !((DentroS)(UnityEngine.GameObject.FindWithTag("InS").GetComponent(typeof(DentroS)))).enabled)
             {
                 if (Round.turno == 1)
@@ -211,7 +210,7 @@ public class AI
                 this.myTransform.position = newpos;
                 risposta = false;
             }
-            else if (Interact.colpita0 == vv && !this.risposta)
+            else if (Interact.colpita0 && !this.risposta)
             {
                 if (!this.Male01.animation.isPlaying)
                     this.Male01.animation.CrossFade("runback");
@@ -228,19 +227,19 @@ public class AI
                 this.myTransform.position = newpos2;
             }
         }
-        if (inTrigger == vv && Servizio0.lancio == vv && !Interact.colpita0)
+        if (inTrigger && Servizio0.lancio && !Interact.colpita0)
             servizio();
-        if (inTrigger == vv && !Servizio0.lancio && !Interact.colpita0)
+        if (inTrigger && !Servizio0.lancio && !Interact.colpita0)
             tiro();
-        if (Interact.colpita1 == vv)
+        if (Interact.colpita1)
             ((UnityEngine.SphereCollider)(this.GetComponent(typeof(UnityEngine.SphereCollider)))).radius = 1.5f;
-        if (Interact.colpita1 == vv && !Servizio0.lancio && !((DentroS)(UnityEngine.GameObject.FindWithTag("InS").GetComponent(typeof(DentroS)))).enabled)
+        if (Interact.colpita1 && !Servizio0.lancio && !((DentroS)(UnityEngine.GameObject.FindWithTag("InS").GetComponent(typeof(DentroS)))).enabled)
         {
             lookPos = -posizionerimbalzo + this.transform.position;
             lookPos.y = 0;
             this.transform.rotation = UnityEngine.Quaternion.Slerp(this.transform.rotation, UnityEngine.Quaternion.LookRotation(lookPos), UnityEngine.Time.deltaTime * 5);
 
-            if (speedrunslow == vv)
+            if (speedrunslow)
                 this.Male01.animation["run"].speed = 0.7f;
             else
                 this.Male01.animation["run"].speed = 1.0f;
@@ -258,11 +257,11 @@ public class AI
                 this.backhand = true;
                 this.Male01.animation.CrossFade("backhand1");
             }
-        if (!Servizio0.lancio && !(distance > 3) && this.forehand == vv)
+        if (!Servizio0.lancio && !(distance > 3) && this.forehand)
             this.Male01.animation.CrossFade("forehand2");
-        if (!Servizio0.lancio && !(distance > 3) && this.backhand == vv)
+        if (!Servizio0.lancio && !(distance > 3) && this.backhand)
             this.Male01.animation.CrossFade("backhand2");
-        if (Interact.colpita1 == vv)
+        if (Interact.colpita1)
         {
             this.forehand = false;
             this.backhand = false;

@@ -14,9 +14,8 @@ public class Arrow : MonoBehaviour {
 	}
 	
   void Update() {
-var na = true;
 if (!(GameObject.Find("Arrow").guiTexture.color.a<0.5f))
-{if (GameObject.Find("Arrow").guiTexture.enabled==na) {
+{if (GameObject.Find("Arrow").guiTexture.enabled) {
 foreach (var t0 in Input.touches)
 {
   if (t0.phase == TouchPhase.Ended)

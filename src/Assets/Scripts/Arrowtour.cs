@@ -13,9 +13,8 @@ public class Arrowtour : MonoBehaviour {
 	
   void Update() {
 select();
-var na = true;
 if (!(GameObject.Find("Arrowtour").guiTexture.color.a<0.5f))
-{if (GameObject.Find("Arrowtour").guiTexture.enabled==na) {
+{if (GameObject.Find("Arrowtour").guiTexture.enabled) {
 foreach (var t0 in Input.touches)
 {
   if (t0.phase == TouchPhase.Ended)

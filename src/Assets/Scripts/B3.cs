@@ -14,8 +14,7 @@ public class B3 : MonoBehaviour {
 	void Update () {
         
 
-        var ru = true;
-         if (selected == ru)
+         if (selected)
         {
           var i = 0;
           var w = GetComponent<GUITexture>().color;
@@ -32,7 +31,7 @@ public class B3 : MonoBehaviour {
           GetComponent<GUITexture>().color = y;
           }
        
-      if (GameObject.Find("B3").guiTexture.enabled==ru) {
+      if (GameObject.Find("B3").guiTexture.enabled) {
        
        foreach (var t in Input.touches)
       {

@@ -37,7 +37,6 @@ public class Collidehelp1 : MonoBehaviour
     
     public virtual void Update ()
     {
-        bool a = true;
         if ((((Application.loadedLevelName == "Tennis Help") || 
             (Application.loadedLevelName == "Tennis Help 1")) && 
             (rimbalzo <= 2)))
@@ -52,7 +51,7 @@ public class Collidehelp1 : MonoBehaviour
                 GameObject.FindWithTag("Male01").animation.Play("idle");
                 ((AI)GameObject.FindWithTag("Player0").GetComponent(typeof(AI))).enabled=false;
             }
-            if ((Interact.colpita1 == a))
+            if (Interact.colpita1)
             {
                 GameObject.FindWithTag("Male01").animation.Play("idle");
                 ((AI)GameObject.FindWithTag("Player0").GetComponent(typeof(AI))).enabled=false;
@@ -67,16 +66,15 @@ public class Collidehelp1 : MonoBehaviour
     
     public virtual IEnumerator loadscene ()
     {
-        bool a = true;
         ball.rigidbody.velocity=Vector3.zero;
         if ((Application.loadedLevelName == "Tennis Help"))
         {
             Interact.colpita0 = false;
             Interact.colpita1 = false;
             Servizio.serve = true;
-            if (((birillo1 == a) && 
-                    ((birillo2 == a) && 
-                    (birillo3 == a))))
+            if ((birillo1 && 
+                    (birillo2 && 
+                    birillo3)))
             {
                 ((Joystick1)GameObject.FindGameObjectWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled=false;
                 Interact.colpita0 = false;
@@ -122,9 +120,9 @@ public class Collidehelp1 : MonoBehaviour
             Interact.colpita0 = false;
             Interact.colpita1 = false;
             Servizio.serve = true;
-            if (((birillo1 == a) && 
-                    ((birillo2 == a) && 
-                    (birillo3 == a))))
+            if ((birillo1 && 
+                    (birillo2 && 
+                    birillo3)))
             {
                 ((Joystick1)GameObject.FindGameObjectWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled=false;
                 Interact.colpita0 = false;
@@ -168,9 +166,9 @@ public class Collidehelp1 : MonoBehaviour
             Interact.colpita0 = false;
             Interact.colpita1 = false;
             Servizio.serve = true;
-            if (((birillo1 == a) && 
-                    ((birillo2 == a) && 
-                    (birillo3 == a))))
+            if ((birillo1 && 
+                    (birillo2 && 
+                    birillo3)))
             {
                 ((Joystick1)GameObject.FindGameObjectWithTag("joystickbutton").GetComponent(typeof(Joystick1))).enabled=false;
                 Interact.colpita0 = false;

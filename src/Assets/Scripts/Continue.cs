@@ -160,8 +160,7 @@ public class Continue : MonoBehaviour
     
     public virtual IEnumerator select ()
     {
-        bool a = true;
-        if ((fadingin == a))
+        if (fadingin)
         {
             fadingin = false;
             EMTransition.gameObject.SetActive(true);

@@ -10,8 +10,7 @@ public class Crowdoff0 : MonoBehaviour
     
     public virtual void Update ()
     {
-        bool a = true;
-        if ((Servizio0.lancio == a))
+        if (Servizio0.lancio)
         {
             StartCoroutine(off());
         }

@@ -109,7 +109,6 @@ public class DentroS : MonoBehaviour {
 	
 	IEnumerator loadlevel(){
 
-		bool uu = true;
 		Servizio.prima = true;
 		Servizio0.prima = true;
 
@@ -118,7 +117,7 @@ public class DentroS : MonoBehaviour {
 
 		yield return new WaitForSeconds(3);
 
-		if(Score.onservice == uu && !Score.tiebreak){
+		if(Score.onservice && !Score.tiebreak){
 
 			if(Application.loadedLevelName == "Tennis Single Serve0p")		
 			{
@@ -173,7 +172,7 @@ public class DentroS : MonoBehaviour {
 			}
 		}
 
-		if(Score.onservice == uu && Score.tiebreak == uu){
+		if(Score.onservice && Score.tiebreak){
 
 			if(Dentro0.counter0+Dentro1.counter1 == 0){
 				DLog("DentroS TIEBREAK onservice Serve1p 0");
@@ -280,7 +279,7 @@ public class DentroS : MonoBehaviour {
 
 		}
 
-		if(!Score.onservice && Score.tiebreak == uu){
+		if(!Score.onservice && Score.tiebreak){
 
 			if(Dentro0.counter0+Dentro1.counter1 == 0){
 					DLog("DentroS TIEBREAK Serve0p 0");

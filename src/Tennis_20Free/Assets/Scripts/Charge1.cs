@@ -166,7 +166,6 @@ void OnTriggerExit(Collider other){
 	
 	
 	void Update () {
-	bool tg = true;
 	    if (character == null)
          character = GetComponent(typeof (CharacterController)) as CharacterController;
       if ( male00 == null )
@@ -283,7 +282,7 @@ if(Mathf.Abs(absJoyPos.x) >= 0.1f && character.enabled == true)
 
     
 if(Diff1 > 7.5){
-      if(myTransform.position.x < posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3 && stopanimation == false && tiro == tg && Diff2 <= 4 && Mathf.Abs(myTransform.position.x-(posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3)) <=2)
+      if(myTransform.position.x < posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3 && stopanimation == false && tiro && Diff2 <= 4 && Mathf.Abs(myTransform.position.x-(posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3)) <=2)
       {
 
        ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
@@ -306,7 +305,7 @@ if(Diff1 > 7.5){
       
       }
 
-      if(myTransform.position.x > posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3 && stopanimation == false && tiro == tg && Diff2 <= 4 && Mathf.Abs(myTransform.position.x-(posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3)) <=2)
+      if(myTransform.position.x > posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3 && stopanimation == false && tiro && Diff2 <= 4 && Mathf.Abs(myTransform.position.x-(posizionerimbalzo.x+(posizionerimbalzo.x-posizionepl0.x)/3)) <=2)
       {
        ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       backhand = true;
@@ -326,7 +325,7 @@ if(Diff1 > 7.5){
       
       }
 
-      if(forehand == tg && Diff2 <= 3){
+      if(forehand && Diff2 <= 3){
       ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       if(absJoyPos.y < 0 || Joystick1.swipeangle.y < 0){
       male00.animation.Play("volleyfor2");
@@ -340,7 +339,7 @@ if(Diff1 > 7.5){
       
       }
       
-      if(backhand == tg && Diff2 <= 2){
+      if(backhand && Diff2 <= 2){
       ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       if(absJoyPos.y < 0 || Joystick1.swipeangle.y<0){
       male00.animation.Play("volleyback2");
@@ -360,7 +359,7 @@ if(Diff1 > 7.5){
       
       
   if(Diff1 <= 7.5){
-      if(myTransform.position.x < posizionerimbalzo.x && stopanimation == false && tiro == tg && Diff2 <= 4)
+      if(myTransform.position.x < posizionerimbalzo.x && stopanimation == false && tiro && Diff2 <= 4)
       {
        ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       forehand = true;
@@ -374,7 +373,7 @@ if(Diff1 > 7.5){
       
       }
 
-      if(myTransform.position.x > posizionerimbalzo.x && stopanimation == false && tiro == tg  && Diff2 <= 4)
+      if(myTransform.position.x > posizionerimbalzo.x && stopanimation == false && tiro && Diff2 <= 4)
       {
        ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       backhand = true;
@@ -389,7 +388,7 @@ if(Diff1 > 7.5){
       
       }
 
-      if(forehand == tg && Diff2 <= 2){
+      if(forehand && Diff2 <= 2){
       ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       male00.animation.Play("volleyfor2");
       
@@ -398,7 +397,7 @@ if(Diff1 > 7.5){
       
       }
       
-      if(backhand == tg && Diff2 <= 2){
+      if(backhand && Diff2 <= 2){
       ((Look1)male00.GetComponent(typeof(Look1))).enabled = true;
       male00.animation.Play("volleyback2");
       
@@ -415,7 +414,7 @@ if(Diff1 > 7.5){
 }
 
 
-	      if(forehand == tg){
+	      if(forehand){
 
         
         character.enabled = false;
@@ -433,7 +432,7 @@ if(Diff1 > 7.5){
 
         }
 
-	      if(backhand == tg){
+	      if(backhand){
 
         
         character.enabled = false;
@@ -459,11 +458,11 @@ if(Diff1 > 7.5){
 
       
       if(Joystick1.pressed == true){
-      if(!Interact.colpita1 && Interact.colpita0 == tg)
+      if(!Interact.colpita1 && Interact.colpita0)
       tiro = true;
       }
 
-       if (!Sybedex.selected && inTrigger == tg && tiro == tg){
+       if (!Sybedex.selected && inTrigger && tiro){
       if (myTransform.position.z - ball.transform.position.z >0.3f)
       { 
       
@@ -500,7 +499,7 @@ if(Diff1 > 7.5){
       }
       }
 
-      if (Sybedex.selected == true && inTrigger == tg && tiro == tg){
+      if (Sybedex.selected == true && inTrigger && tiro){
       if (myTransform.position.z - ball.transform.position.z >0.3f)
       { 
       
@@ -552,7 +551,7 @@ if(Diff1 > 7.5){
       }
 		
 
-		if(!Sybedex.selected && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
+		if(!Sybedex.selected && Servizio.lancio == 3 && inTrigger && !Interact.colpita1 && !Interact.colpita0){
       
       ball.rigidbody.velocity = Vector3.zero;
 
@@ -578,7 +577,7 @@ if(Diff1 > 7.5){
      
 		}
 		
-		if(Sybedex.selected == true && Servizio.lancio == 3 && inTrigger == tg && !Interact.colpita1 && !Interact.colpita0){
+		if(Sybedex.selected == true && Servizio.lancio == 3 && inTrigger && !Interact.colpita1 && !Interact.colpita0){
       
       ball.rigidbody.velocity = Vector3.zero;
 

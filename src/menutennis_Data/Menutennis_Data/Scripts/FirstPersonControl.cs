@@ -63,7 +63,6 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool on = true;
         if (!Sybedex.selected)
         {
             movement = thisTransform.TransformDirection(new UnityEngine.Vector3(UnityEngine.Input.GetAxis("Horizontal"), 0, UnityEngine.Input.GetAxis("Vertical")));
@@ -76,7 +75,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             }
             else movement *= (sidestepSpeed + speed) * absJoyPos.x;
             movement *= UnityEngine.Time.deltaTime;
-            if (character.enabled == on) character.Move(movement);
+            if (character.enabled) character.Move(movement);
             horizontalVelocity = character.velocity;
             horizontalVelocity.y = 0;
             if (!(horizontalVelocity.magnitude <= 0.1f))
@@ -88,7 +87,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
                 }
             }
         }
-        if (Sybedex.selected == on)
+        if (Sybedex.selected)
         {
             movement = thisTransform.TransformDirection(new UnityEngine.Vector3(JoystickCircle.outputXY.x, 0, JoystickCircle.outputXY.y));
             movement.y = 0;
@@ -100,7 +99,7 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
             }
             else movement *= (sidestepSpeed + speed) * absJoyPos.x * moveTouchPad.outputForce;
             movement *= UnityEngine.Time.deltaTime;
-            if (character.enabled == on) character.Move(movement);
+            if (character.enabled) character.Move(movement);
             if (go_Swipe == null) go_Swipe = UnityEngine.GameObject.FindWithTag("easytouch");
             if (go_Swipe != null) go_Swipe.BroadcastMessage("MoveUpdate", movement != UnityEngine.Vector3.zero, UnityEngine.SendMessageOptions.DontRequireReceiver);
             horizontalVelocity = character.velocity;
