@@ -62,11 +62,7 @@ public class Dentro0 : MonoBehaviour {
 	in0.collider.enabled = false;
 	in1.collider.enabled = false;
 	ins.collider.enabled = false;
-	GameObject outObject;
-	int index=0;
-	GameObject[] outList =  outs;
-	for (int count=outList.Length; index<count; index++){
-		outObject = outList[index];
+	foreach (GameObject outObject in outs){
 	outObject.collider.enabled = false;
 	}
 	rimbalzo = 0;
@@ -94,9 +90,7 @@ public class Dentro0 : MonoBehaviour {
 	
 	public virtual IEnumerator ShowInterstitial()
 	{
-	GameObject found;
-	if ((GameObject.Find("AdController"))) found = GameObject.Find("AdController") as GameObject; else found = null;
-	GameObject go_Ad = found;
+	GameObject go_Ad = GameObject.Find("AdController") ? GameObject.Find("AdController") : null;
 	if(go_Ad )
 	{
 	DLog("Dentro0 ShowInterstitial");

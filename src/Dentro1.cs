@@ -66,16 +66,9 @@ public class Dentro1 : MonoBehaviour
 		this.in0.collider.enabled = false;
 		this.in1.collider.enabled = false;
 		this.ins.collider.enabled = false;
+		foreach (GameObject outObject in this.outs)
 		{
-			GameObject ua;
-			int a = 0;
-			GameObject[] b = this.outs;
-			int i = ((Array) b).Length;
-			for (; a < i; a++)
-			{
-				ua = b[a];
-				ua.collider.enabled = false;
-			}
+			outObject.collider.enabled = false;
 		}
 		Dentro0.rimbalzo = 0;
 		rimbalzo = 0;
@@ -95,9 +88,9 @@ public class Dentro1 : MonoBehaviour
 	{
 		for (int i = 0; i < 7; i++)
 		{
-			((Renderer) this.scndserve.renderer).enabled = false;
+			this.scndserve.renderer.enabled = false;
 			yield return new WaitForSeconds(0.5f);
-			((Renderer) this.scndserve.renderer).enabled = true;
+			this.scndserve.renderer.enabled = true;
 			yield return new WaitForSeconds(0.5f);
 		}
 	}

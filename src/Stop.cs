@@ -10,7 +10,7 @@ public class Stop : MonoBehaviour{
 	public virtual void Start ()
 	{
 		HUDMGR = (HUDManager)GameObject.Find("ScorePanel").GetComponent(typeof(HUDManager));
-		if ((((UnityEngine.Object)GameObject.Find("ScBoard") != (UnityEngine.Object)null))) ScBoard = (ScoreBoardBH)GameObject.Find("ScBoard").GetComponent(typeof(ScoreBoardBH));
+		if (GameObject.Find("ScBoard") != null) ScBoard = (ScoreBoardBH)GameObject.Find("ScBoard").GetComponent(typeof(ScoreBoardBH));
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
 		if (PlayerPrefs.HasKey("Name")) name1 = PlayerPrefs.GetString("Name"); else name1 = "Player 1";
 	}

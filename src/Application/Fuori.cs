@@ -53,8 +53,8 @@ public class Fuori : MonoBehaviour
 
     public virtual IEnumerator ShowInterstitial()
     {
-        GameObject go_Ad = !(bool)GameObject.Find("AdController") ? null : GameObject.Find("AdController");
-        if ((bool)go_Ad)
+        GameObject go_Ad = !GameObject.Find("AdController") ? null : GameObject.Find("AdController");
+        if (go_Ad)
         {
             DLog("FUORI ShowInterstitial");
             go_Ad.BroadcastMessage("ShowInterstitial");
@@ -82,14 +82,9 @@ public class Fuori : MonoBehaviour
         in0.collider.enabled = false;
         in1.collider.enabled = false;
         ins.collider.enabled = false;
+        foreach (GameObject outObject in outs)
         {
-            var a = 0;
-            var b = outs;
-            for (var i = b.Length; a < i; a++)
-            {
-                GameObject ua = b[a];
-                ua.collider.enabled = false;
-            }
+            outObject.collider.enabled = false;
         }
         Dentro0.rimbalzo = 0;
         Dentro1.rimbalzo = 0;

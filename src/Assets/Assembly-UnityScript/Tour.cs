@@ -63,7 +63,7 @@ public class Tour : MonoBehaviour
 			Grass.grass = false;
 			Hardb.hardb = true;
 			Hardg.hardg = false;
-			yield return new WaitForSeconds((float)6);
+			yield return new WaitForSeconds(6);
 		}
 		if (tour == 12)
 		{

@@ -45,7 +45,7 @@ public class Tutorialbutton1 : MonoBehaviour
 				EMTransition.gameObject.SetActive(true);
 				while (GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f)
 				{
-					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, (float)0, 1.5f * Time.deltaTime);
+					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, 0, 1.5f * Time.deltaTime);
 					yield return null;
 				}
 				UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("audio"));

@@ -13,7 +13,7 @@ public class Tutorialriavvio : MonoBehaviour
 			Interact.colpita1 = false;
 			Servizio.serve = true;
 			Servizio0.serve = true;
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2);
 			Application.LoadLevel("Tennis Help");
 		}
 	}

@@ -17,7 +17,7 @@ public class Tutorialriavvio1 : MonoBehaviour
 	{
 		if (other.tag == "Ball")
 		{
-			yield return new WaitForSeconds((float)4);
+			yield return new WaitForSeconds(4);
 			Interact.colpita0 = false;
 			Interact.colpita1 = false;
 			Servizio.serve = true;

@@ -29,7 +29,7 @@ public class Victory : MonoBehaviour
 				EMTransition.gameObject.SetActive(true);
 				while (GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f)
 				{
-					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, (float)0, 1.5f * Time.deltaTime);
+					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, 0, 1.5f * Time.deltaTime);
 					yield return null;
 				}
 				UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("audio"));
@@ -41,7 +41,7 @@ public class Victory : MonoBehaviour
 				EMTransition.gameObject.SetActive(true);
 				while (GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f)
 				{
-					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, (float)0, 1.5f * Time.deltaTime);
+					GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, 0, 1.5f * Time.deltaTime);
 					yield return null;
 				}
 				UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("audio"));
@@ -57,7 +57,7 @@ public class Victory : MonoBehaviour
 			EMTransition.gameObject.SetActive(true);
 			while (GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f)
 			{
-				GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, (float)0, 1.5f * Time.deltaTime);
+				GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, 0, 1.5f * Time.deltaTime);
 				yield return null;
 			}
 			UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("audio"));

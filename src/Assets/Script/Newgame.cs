@@ -20,10 +20,10 @@ public void  select (){
 
 			if (fadingout)
 		{
-		((GameObject) GameObject.Find("Tour")).guiTexture.enabled = true;
-		((GameObject) GameObject.Find("Arrow1pl")).guiTexture.enabled = true;
-		((GameObject) GameObject.Find("Exhibition")).guiTexture.enabled = true;
-		((GameObject) GameObject.Find("Game")).guiTexture.enabled = true;
+		GameObject.Find("Tour").guiTexture.enabled = true;
+		GameObject.Find("Arrow1pl").guiTexture.enabled = true;
+		GameObject.Find("Exhibition").guiTexture.enabled = true;
+		GameObject.Find("Game").guiTexture.enabled = true;
 
 		float a = GameObject.Find("Tour").guiTexture.color.a + (Time.deltaTime/2);
 		Color bs = GameObject.Find("Tour").guiTexture.color;

@@ -33,7 +33,7 @@ using UnityEngine;
 		}
 
 
-	if (((GameObject) GameObject.Find("Offar")).guiTexture.enabled)
+	if (GameObject.Find("Offar").guiTexture.enabled)
 		{
 		if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

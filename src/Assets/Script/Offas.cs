@@ -32,7 +32,7 @@ using UnityEngine;
 		}
 	
 
-		if (((GameObject) GameObject.Find("Offas")).guiTexture.enabled)
+		if (GameObject.Find("Offas").guiTexture.enabled)
 		{
         if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

@@ -31,7 +31,7 @@ using UnityEngine;
             guiTexture.color = y;
 		}
 
-		if (((GameObject) GameObject.Find("Offt")).guiTexture.enabled)
+		if (GameObject.Find("Offt").guiTexture.enabled)
 		{
         if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

@@ -30,7 +30,7 @@ using UnityEngine;
             guiTexture.color = y;
 		}
 	
-		if (((GameObject) GameObject.Find("Offv")).guiTexture.enabled)
+		if (GameObject.Find("Offv").guiTexture.enabled)
 		{
         if (Input.touchCount > 0) {
           for(int i = 0; i < Input.touchCount; i++) {	

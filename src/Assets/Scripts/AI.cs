@@ -79,12 +79,12 @@ public class AI
                 if (UnityEngine.PlayerPrefs.GetInt("Player") == 1)
                 {
                     this.male = ((Maglia)(UnityEngine.GameObject.Find("Player0").GetComponentInChildren(typeof(Maglia)))).gameObject;
-                    this.Male01 = (((UnityEngine.GameObject)(((UnityEngine.Transform)(this.male.transform.parent)).gameObject)));
+                    this.Male01 = this.male.transform.parent.gameObject;
                 }
                 if (UnityEngine.PlayerPrefs.GetInt("Player") == 2)
                 {
                     this.female = ((Magliafem)(UnityEngine.GameObject.Find("Player0").GetComponentInChildren(typeof(Magliafem)))).gameObject;
-                    this.Male01 = (((UnityEngine.GameObject)(((UnityEngine.Transform)(this.female.transform.parent)).gameObject)));
+                    this.Male01 = this.female.transform.parent.gameObject;
                 }
             }
             else

@@ -166,7 +166,7 @@ public class Continue : MonoBehaviour
             EMTransition.gameObject.SetActive(true);
             while ((GameObject.FindGameObjectWithTag("audio").audio.volume > 0.1f))
             {
-                ((GameObject)GameObject.FindGameObjectWithTag("audio")).audio.volume = Mathf.Lerp(((GameObject)GameObject.FindGameObjectWithTag("audio")).audio.volume, 0f, (1.5f * Time.deltaTime));
+                GameObject.FindGameObjectWithTag("audio").audio.volume = Mathf.Lerp(GameObject.FindGameObjectWithTag("audio").audio.volume, 0f, (1.5f * Time.deltaTime));
                 yield return null;
             }
             UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("audio"));

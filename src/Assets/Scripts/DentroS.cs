@@ -74,8 +74,8 @@ public class DentroS : MonoBehaviour {
 		in0.collider.enabled = false;
 		in1.collider.enabled = false;
 		ins.collider.enabled = false;
-		foreach(GameObject ua in outs){
-			ua.collider.enabled = false;
+		foreach(GameObject outObject in outs){
+			outObject.collider.enabled = false;
 		}
 		Dentro0.rimbalzo = 0;
 		Dentro1.rimbalzo = 0;

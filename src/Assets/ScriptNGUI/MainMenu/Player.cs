@@ -47,8 +47,8 @@ public class Player : MonoBehaviour
   {
     if(player==1)
     {
-        ((UIWidget)UI_Male).alpha = 1f;
-		((UIWidget)UI_Female).alpha = 0.25f;
+        UI_Male.alpha = 1f;
+		UI_Female.alpha = 0.25f;
 	  GameObject.FindWithTag("Male01").layer=0;
 	  racchettamale.layer=0;
 	
@@ -57,8 +57,8 @@ public class Player : MonoBehaviour
     } 
     if(player==2)
     {
-        ((UIWidget)UI_Male).alpha = 0.25f;
-		((UIWidget)UI_Female).alpha = 1f;
+        UI_Male.alpha = 0.25f;
+		UI_Female.alpha = 1f;
 	  GameObject.FindWithTag("Male01").layer=1;
 	  racchettamale.layer=1;
 	

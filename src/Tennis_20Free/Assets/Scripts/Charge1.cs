@@ -89,8 +89,8 @@ void OnTriggerExit(Collider other){
       male00 = GameObject.FindWithTag("Male00");
       ball = GameObject.FindWithTag("Ball");
       netcollider = GameObject.FindWithTag("Net Collider");
-      grunt = gameObject.GetComponents<AudioSource>()[1] as AudioSource;
-      gruntfem = gameObject.GetComponents<AudioSource>()[2] as AudioSource;
+      grunt = gameObject.GetComponents<AudioSource>()[1];
+      gruntfem = gameObject.GetComponents<AudioSource>()[2];
         spawnTarget = ball.transform;
         obiettivotiro = GameObject.Find("In1").transform;
         obiettivoservizio = GameObject.Find("InS").transform;
