@@ -24,14 +24,13 @@ public class Step2 : MonoBehaviour{
 	public virtual void select ()
 	{
 		if (fadingin) {
-			int verde = 0;
 			Color temp = guiTexture.color;
-			float blue = (temp.b=verde);
-			Color holo = (guiTexture.color=temp);
+			temp.b = 0;
+			guiTexture.color = temp;
 			float newalpha = GameObject.Find ("Step2").guiTexture.color.a - Time.deltaTime / 2;
 			Color temp2 = GameObject.Find ("Step2").guiTexture.color;
-			float alpha = (temp2.a= newalpha);
-			Color fire = (GameObject.Find ("Step2").guiTexture.color=temp2);
+			temp2.a = newalpha;
+			GameObject.Find ("Step2").guiTexture.color = temp2;
 			if (GameObject.Find ("Step2").guiTexture.color.a <= 0) {
 				GameObject.Find ("Step2").guiTexture.enabled = false;
 				Step3.fadingout = true;
@@ -39,15 +38,14 @@ public class Step2 : MonoBehaviour{
 			}
 		}
 		if (fadingout) {
-			float blu = 0.5f;
 			Color temp = guiTexture.color;
-			float blue = (temp.b=blu);
-			Color holo = (guiTexture.color=temp);
+			temp.b = 0.5f;
+			guiTexture.color = temp;
 			GameObject.Find ("Step2").guiTexture.enabled = true;
 			float newalpha = GameObject.Find ("Step2").guiTexture.color.a + Time.deltaTime / 2;
 			Color temp2 = GameObject.Find ("Step2").guiTexture.color;
-			float alpha = (temp2.a= newalpha);
-			Color oeu = (GameObject.Find ("Step2").guiTexture.color=temp2);
+			temp2.a = newalpha;
+			GameObject.Find ("Step2").guiTexture.color = temp2;
 			if (GameObject.Find ("Step2").guiTexture.color.a >= 0.5f)
 				fadingout = false;
 		}

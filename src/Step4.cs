@@ -24,14 +24,13 @@ public class Step4 : MonoBehaviour{
 	public virtual void select ()
 	{
 		if (fadingin) {
-			int verde = 0;
 			Color temp = guiTexture.color;
-			float blue = (temp.b=verde);
-			Color holo = (guiTexture.color=temp);
+			temp.b = 0;
+			guiTexture.color = temp;
 			float newalpha = GameObject.Find ("Step4").guiTexture.color.a - Time.deltaTime / 2;
 			Color temp2 = GameObject.Find ("Step4").guiTexture.color;
-			float alpha = (temp2.a= newalpha);
-			Color fire = (GameObject.Find ("Step4").guiTexture.color=temp2);
+			temp2.a = newalpha;
+			GameObject.Find ("Step4").guiTexture.color = temp2;
 			if (GameObject.Find ("Step4").guiTexture.color.a <= 0) {
 				GameObject.Find ("Step4").guiTexture.enabled = false;
 				GameObject.Find ("Loading").guiTexture.enabled = true;
@@ -40,15 +39,14 @@ public class Step4 : MonoBehaviour{
 			}
 		}
 		if (fadingout) {
-			float blu = 0.5f;
 			Color temp = guiTexture.color;
-			float blue = (temp.b=blu);
-			Color holo = (guiTexture.color=temp);
+			temp.b = 0.5f;
+			guiTexture.color = temp;
 			GameObject.Find ("Step4").guiTexture.enabled = true;
 			float newalpha = GameObject.Find ("Step4").guiTexture.color.a + Time.deltaTime / 2;
 			Color temp2 = GameObject.Find ("Step4").guiTexture.color;
-			float alpha = (temp2.a= newalpha);
-			Color oeu = (GameObject.Find ("Step4").guiTexture.color=temp2);
+			temp2.a = newalpha;
+			GameObject.Find ("Step4").guiTexture.color = temp2;
 			if (GameObject.Find ("Step4").guiTexture.color.a >= 0.5f)
 				fadingout = false;
 		}

@@ -25,27 +25,27 @@ public void  select (){
 		GameObject.Find("Exhibition").guiTexture.enabled = true;
 		GameObject.Find("Game").guiTexture.enabled = true;
 
-		float a = GameObject.Find("Tour").guiTexture.color.a + (Time.deltaTime/2);
-		Color bs = GameObject.Find("Tour").guiTexture.color;
-            bs.a = a;
-            GameObject.Find("Tour").guiTexture.color = bs;
+		float tourAlpha = GameObject.Find("Tour").guiTexture.color.a + (Time.deltaTime/2);
+		Color tourColor = GameObject.Find("Tour").guiTexture.color;
+            tourColor.a = tourAlpha;
+            GameObject.Find("Tour").guiTexture.color = tourColor;
 		
 
 		
-			float i = GameObject.Find("Arrow1pl").guiTexture.color.a + (Time.deltaTime/2);
-			Color w = GameObject.Find("Arrow1pl").guiTexture.color;
-            w.a = i;
-            GameObject.Find("Arrow1pl").guiTexture.color = w;
+			float arrowAlpha = GameObject.Find("Arrow1pl").guiTexture.color.a + (Time.deltaTime/2);
+			Color arrowColor = GameObject.Find("Arrow1pl").guiTexture.color;
+            arrowColor.a = arrowAlpha;
+            GameObject.Find("Arrow1pl").guiTexture.color = arrowColor;
 
-		float x = GameObject.Find("Exhibition").guiTexture.color.a + (Time.deltaTime/2);
-		Color y = GameObject.Find("Exhibition").guiTexture.color;
-            y.a = x;
-            GameObject.Find("Exhibition").guiTexture.color = y;
+		float exhibitionAlpha = GameObject.Find("Exhibition").guiTexture.color.a + (Time.deltaTime/2);
+		Color exhibitionColor = GameObject.Find("Exhibition").guiTexture.color;
+            exhibitionColor.a = exhibitionAlpha;
+            GameObject.Find("Exhibition").guiTexture.color = exhibitionColor;
 
-		float z = GameObject.Find("Game").guiTexture.color.a + (Time.deltaTime/2);
-		Color asz = GameObject.Find("Game").guiTexture.color;
-            asz.a = z;
-            GameObject.Find("Game").guiTexture.color = asz;
+		float gameAlpha = GameObject.Find("Game").guiTexture.color.a + (Time.deltaTime/2);
+		Color gameColor = GameObject.Find("Game").guiTexture.color;
+            gameColor.a = gameAlpha;
+            GameObject.Find("Game").guiTexture.color = gameColor;
 		 
 
 			if (GameObject.Find("Tour").guiTexture.color.a >=0.5f ) fadingout = false;

@@ -17,18 +17,16 @@ using UnityEngine;
 
 			if (selected)
 		{
-		    int i = 0;
-            Color w = guiTexture.color;
-            w.b = i;
-            guiTexture.color = w;
+            Color tempcolor = guiTexture.color;
+            tempcolor.b = 0;
+            guiTexture.color = tempcolor;
 		}
 
 		if (selected==false)
 		{
-		    float z = 0.5f;
-            Color y = guiTexture.color;
-            y.b = z;
-            guiTexture.color = y;
+            Color tempcolor = guiTexture.color;
+            tempcolor.b = 0.5f;
+            guiTexture.color = tempcolor;
 		}
 	
 

@@ -33,29 +33,29 @@ foreach (var t0 in Input.touches)
 
       if (fadingin==true) {
 
-  var b = GetComponent<GUITexture>().color;
-          b.b = 0;
-          GetComponent<GUITexture>().color = b;
+  var tempcolor = GetComponent<GUITexture>().color;
+          tempcolor.b = 0;
+          GetComponent<GUITexture>().color = tempcolor;
 
-      var c = GameObject.Find("New Game").guiTexture.color.a-Time.deltaTime/2;
-           var d = GameObject.Find("New Game").guiTexture.color;
-          d.a = c;
-          GameObject.Find("New Game").guiTexture.color = d;
+      var newGameAlpha = GameObject.Find("New Game").guiTexture.color.a-Time.deltaTime/2;
+           var newGameColor = GameObject.Find("New Game").guiTexture.color;
+          newGameColor.a = newGameAlpha;
+          GameObject.Find("New Game").guiTexture.color = newGameColor;
 
-      var e = GameObject.Find("Continue").guiTexture.color.a-Time.deltaTime/2;
-           var f = GameObject.Find("Continue").guiTexture.color;
-          f.a = e;
-          GameObject.Find("Continue").guiTexture.color = f;
+      var continueAlpha = GameObject.Find("Continue").guiTexture.color.a-Time.deltaTime/2;
+           var continueColor = GameObject.Find("Continue").guiTexture.color;
+          continueColor.a = continueAlpha;
+          GameObject.Find("Continue").guiTexture.color = continueColor;
 
-      var n = GameObject.Find("Game1").guiTexture.color.a-Time.deltaTime/2;
-           var m = GameObject.Find("Game1").guiTexture.color;
-          m.a = n;
-          GameObject.Find("Game1").guiTexture.color = m;
+      var game1Alpha = GameObject.Find("Game1").guiTexture.color.a-Time.deltaTime/2;
+           var game1Color = GameObject.Find("Game1").guiTexture.color;
+          game1Color.a = game1Alpha;
+          GameObject.Find("Game1").guiTexture.color = game1Color;
 
-      var l = GameObject.Find("Arrowtour").guiTexture.color.a-Time.deltaTime/2;
-           var i = GameObject.Find("Arrowtour").guiTexture.color;
-          i.a = l;
-          GameObject.Find("Arrowtour").guiTexture.color = i;
+      var arrowtourAlpha = GameObject.Find("Arrowtour").guiTexture.color.a-Time.deltaTime/2;
+           var arrowtourColor = GameObject.Find("Arrowtour").guiTexture.color;
+          arrowtourColor.a = arrowtourAlpha;
+          GameObject.Find("Arrowtour").guiTexture.color = arrowtourColor;
 
              if (GameObject.Find("New Game").guiTexture.color.a<=0)
               {GameObject.Find("New Game").guiTexture.enabled = false;

@@ -7,9 +7,9 @@ public class B1 : MonoBehaviour {
     public static bool selected = true;
 
 	void Update () {
-        var w = GetComponent<GUITexture>().color;
-        w.b = selected ? 0 : 0.5f;
-        GetComponent<GUITexture>().color = w;
+        var tempcolor = GetComponent<GUITexture>().color;
+        tempcolor.b = selected ? 0 : 0.5f;
+        GetComponent<GUITexture>().color = tempcolor;
         if (GameObject.Find("B1").guiTexture.enabled)
           foreach (var t in Input.touches)
             if (t.phase == TouchPhase.Ended && GetComponent<GUITexture>().HitTest(t.position))

@@ -16,19 +16,17 @@ public class B3 : MonoBehaviour {
 
          if (selected)
         {
-          var i = 0;
-          var w = GetComponent<GUITexture>().color;
-          w.b = i;
-          GetComponent<GUITexture>().color = w;
+          var tempcolor = GetComponent<GUITexture>().color;
+          tempcolor.b = 0;
+          GetComponent<GUITexture>().color = tempcolor;
         
 		}
         
         if (selected == false)
         { 
-          var x = 0.5f;
-          var y = GetComponent<GUITexture>().color;
-          y.b = x;
-          GetComponent<GUITexture>().color = y;
+          var tempcolor = GetComponent<GUITexture>().color;
+          tempcolor.b = 0.5f;
+          GetComponent<GUITexture>().color = tempcolor;
           }
        
       if (GameObject.Find("B3").guiTexture.enabled) {

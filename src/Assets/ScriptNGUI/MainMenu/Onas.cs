@@ -16,9 +16,8 @@ public class Onas : MonoBehaviour {
 	
     if(selected==true)
     {
-        int i=0;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0;
 		guiTexture.color = tempcolor;
     }	
 	
@@ -26,9 +25,8 @@ public class Onas : MonoBehaviour {
     {
         
         
-        float i=0.5f;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0.5f;
 		guiTexture.color = tempcolor;
     }
 

@@ -40,29 +40,28 @@ public class Playtour : MonoBehaviour {
  {
   if(fadingin==true)
   {
-    float i = 0;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0;
 		guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Tour").guiTexture.color.a-(Time.deltaTime/2);
+		 float alpha=GameObject.Find("Tour").guiTexture.color.a-(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Tour").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Tour").guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Exhibition").guiTexture.color.a-(Time.deltaTime/2);
+		 alpha=GameObject.Find("Exhibition").guiTexture.color.a-(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Exhibition").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Exhibition").guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Game").guiTexture.color.a-(Time.deltaTime/2);
+		 alpha=GameObject.Find("Game").guiTexture.color.a-(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Game").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Game").guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Arrow1pl").guiTexture.color.a-(Time.deltaTime/2);
+		 alpha=GameObject.Find("Arrow1pl").guiTexture.color.a-(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Arrow1pl").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Arrow1pl").guiTexture.color = tempcolor;
 		
 	if(GameObject.Find("Tour").guiTexture.color.a<=0)
@@ -79,28 +78,27 @@ public class Playtour : MonoBehaviour {
    
   if(fadingout==true)
   {
-	float i=0.5f;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0.5f;
 		guiTexture.color = tempcolor;
 		
 		GameObject.Find("Tour").guiTexture.enabled=true;
 		GameObject.Find("Exhibition").guiTexture.enabled=true;
 		GameObject.Find("Game").guiTexture.enabled=true;
 		
-		 i=GameObject.Find("Tour").guiTexture.color.a+(Time.deltaTime/2);
+		 float alpha=GameObject.Find("Tour").guiTexture.color.a+(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Tour").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Tour").guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Exhibition").guiTexture.color.a+(Time.deltaTime/2);
+		 alpha=GameObject.Find("Exhibition").guiTexture.color.a+(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Exhibition").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Exhibition").guiTexture.color = tempcolor;
 		
-		 i=GameObject.Find("Game").guiTexture.color.a+(Time.deltaTime/2);
+		 alpha=GameObject.Find("Game").guiTexture.color.a+(Time.deltaTime/2);
 		 tempcolor = GameObject.Find("Game").guiTexture.color;
-		tempcolor.a = i;
+		tempcolor.a = alpha;
 		GameObject.Find("Game").guiTexture.color = tempcolor;
 		
 	if(GameObject.Find("Tour").guiTexture.color.a>=0.5f)

@@ -15,9 +15,8 @@ public class Sybedex : MonoBehaviour {
 	
     if(selected==true)
     {
-        int i=0;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0;
 		guiTexture.color = tempcolor;
     }	
 	
@@ -25,9 +24,8 @@ public class Sybedex : MonoBehaviour {
     {
         
         
-        float i=0.5f;
 		Color tempcolor = guiTexture.color;
-		tempcolor.b = i;
+		tempcolor.b = 0.5f;
 		guiTexture.color = tempcolor;
     }
 
