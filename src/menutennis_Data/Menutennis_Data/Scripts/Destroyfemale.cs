@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 
-#pragma warning disable 109
 [Serializable]
 public class Destroyfemale : UnityEngine.MonoBehaviour
 {
@@ -14,4 +12,3 @@ public class Destroyfemale : UnityEngine.MonoBehaviour
         else UnityEngine.Object.Destroy(gameObject);
     }
 }
-#pragma warning restore 109

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 
-#pragma warning disable 109
 [Serializable]
 public class Destroymale : UnityEngine.MonoBehaviour
 {
@@ -10,4 +8,3 @@ public class Destroymale : UnityEngine.MonoBehaviour
         if (UnityEngine.PlayerPrefs.GetInt("Player") == 2) UnityEngine.Object.Destroy(gameObject);
     }
 }
-#pragma warning restore 109

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 
-#pragma warning disable 109
 [Serializable]
 public class Disable0 : UnityEngine.MonoBehaviour
 {
@@ -14,4 +12,3 @@ public class Disable0 : UnityEngine.MonoBehaviour
         if (UnityEngine.Network.isServer) gameObject.SetActive(false);
     }
 }
-#pragma warning restore 109

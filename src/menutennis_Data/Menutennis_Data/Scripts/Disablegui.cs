@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 
-#pragma warning disable 109
 [Serializable]
 public class Disablegui : UnityEngine.MonoBehaviour
 {
@@ -16,4 +14,3 @@ public class Disablegui : UnityEngine.MonoBehaviour
     {
     }
 }
-#pragma warning restore 109

@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 
-#pragma warning disable 109
 [Serializable]
 public class Effetto1 : UnityEngine.MonoBehaviour
 {
@@ -13,4 +11,3 @@ public class Effetto1 : UnityEngine.MonoBehaviour
         UnityEngine.Application.targetFrameRate = 60;
     }
 }
-#pragma warning restore 109

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
-#pragma warning disable 109
 [Serializable]
 public class Exhibition : UnityEngine.MonoBehaviour
 {
@@ -34,4 +32,3 @@ public class Exhibition : UnityEngine.MonoBehaviour
     {
     }
 }
-#pragma warning restore 109

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
-#pragma warning disable 109
 [Serializable]
 public class Final : UnityEngine.MonoBehaviour
 {
@@ -11,7 +9,7 @@ public class Final : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        ((UILabel)GetComponent(typeof(UILabel))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("   Your Final Rank:    \n ", Tour.rank), " \n\n Thanks for playing! ");
+        ((UILabel)GetComponent(typeof(UILabel))).text = "   Your Final Rank:    \n " + Tour.rank + " \n\n Thanks for playing! ";
     }
 
     public virtual void Update()
@@ -33,4 +31,3 @@ public class Final : UnityEngine.MonoBehaviour
         UnityEngine.Application.LoadLevel("Tennis Menu");
     }
 }
-#pragma warning restore 109

@@ -1,9 +1,6 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
-#pragma warning disable 109
 [Serializable]
 public class FirstPersonControl : UnityEngine.MonoBehaviour
 {
@@ -115,4 +112,3 @@ public class FirstPersonControl : UnityEngine.MonoBehaviour
         }
     }
 }
-#pragma warning restore 109
