@@ -36,7 +36,7 @@ public class Servizio0 : MonoBehaviour
 			StartCoroutine (Serve0());
 		}
 		
-		if(Application.loadedLevelName == "Tennis Single Serve1p")//meglio cosi perchï¿½ non sincronizzare le animazioni e lascia tempo per leggere
+		if(Application.loadedLevelName == "Tennis Single Serve1p")//meglio cosi perché non sincronizzare le animazioni e lascia tempo per leggere
 			lancio = false;
 		if(Application.loadedLevelName == "Tennis Single Serve1ps")
 			lancio = false;

@@ -57,7 +57,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "13/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Masters";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -69,7 +69,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "12/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Paris Bercy";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -80,7 +80,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "11/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "New York";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -91,7 +91,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "10/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Cincinnati";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -102,7 +102,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "9/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Toronto";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Carpet";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -113,7 +113,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "8/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "London";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Grass";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = true;
 			Hardb.hardb = false;
@@ -124,7 +124,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "7/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Paris";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -135,7 +135,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "6/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Rome";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -146,7 +146,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "5/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Madrid";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -157,7 +157,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "4/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Monte-Carlo";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Clay";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = true;
 			Grass.grass = false;
 			Hardb.hardb = false;
@@ -168,7 +168,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "3/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Miami";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -179,7 +179,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "2/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Indian Wells";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;
@@ -190,7 +190,7 @@ public class Tour : MonoBehaviour
 			((UILabel)GameObject.FindGameObjectWithTag("labeltournament").GetComponent(typeof(UILabel))).text = "1/13";
 			((UILabel)GameObject.FindGameObjectWithTag("labeltour").GetComponent(typeof(UILabel))).text = "Australia";
 			((UILabel)GameObject.FindGameObjectWithTag("labelsurface").GetComponent(typeof(UILabel))).text = "Surface: Hard";
-			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = string.Empty + rank + string.Empty;
+			((UILabel)GameObject.FindGameObjectWithTag("labelrank").GetComponent(typeof(UILabel))).text = rank.ToString();
 			Clay.clay = false;
 			Grass.grass = false;
 			Hardb.hardb = true;

@@ -8,7 +8,7 @@ using UnityEngine;
 	public void  OnClick (){
 	
 				sets = sets+2;
-				if( sets==5 ) sets=0+1;
+				if( sets==5 ) sets=1;
 	}
 
 	public void  Start (){
