@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// the match's jobs: serve, rally, point, score, pause and camera
+// the match: serve, rally, point, score, pause and camera
 public class MatchTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// job 1
+// the main menu
 public class MainMenuTests
 {
 	[Fact]
@@ -68,7 +68,7 @@ public class MainMenuTests
 	}
 }
 
-// job 3, and the opponent's outfit
+// player and outfit, and the opponent's outfit
 public class OutfitTests
 {
 	[Fact]
@@ -132,7 +132,7 @@ public class OutfitTests
 	}
 }
 
-// job 4, the wrap and the fallback to the free racquet
+// the racquet: the wrap and the fallback to the free racquet
 public class RacquetTests
 {
 	GameObject button, male, female;
@@ -213,7 +213,7 @@ public class RacquetTests
 	}
 }
 
-// job 5, the points' bounds, the likes and the purchases
+// ability points: the points' bounds, the likes and the purchases
 public class AbilityPointTests
 {
 	GameObject button;
@@ -388,7 +388,7 @@ public class AbilityPointTests
 	}
 }
 
-// job 15
+// the menu fades
 public class MenuFadeTests
 {
 	static GameObject[] Buttons(float y, params string[] names)

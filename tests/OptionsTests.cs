@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// job 2: the options screen as the player uses it
+// the options screen as the player uses it
 public class OptionsTests
 {
 	[Fact]

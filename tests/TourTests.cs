@@ -37,7 +37,7 @@ public class TourTests
 
 	static string[] Texts(UILabel[] labels) { return System.Array.ConvertAll(labels, l => l.text); }
 
-	[Fact] // job 6
+	[Fact]
 	public void TourMenuShowsTournamentAndContinueStartsTheMatch()
 	{
 		UILabel[] labels = Menu(8, 40);
@@ -252,7 +252,7 @@ public class SurfaceTests
 
 	static void Surface(bool clay, bool grass) { (Clay.clay, Grass.grass, Hardb.hardb, Hardg.hardg) = (clay, grass, false, false); }
 
-	[Fact] // job 7
+	[Fact]
 	public void ChosenSurfaceDressesMenuCourtAndExhibitionCourt()
 	{
 		Host.Reset("Tennis Menu Exhibition");
@@ -307,7 +307,7 @@ public class SurfaceTests
 
 public class StadiumTests
 {
-	[Fact] // job 8
+	[Fact]
 	public void Tournament12DressesStadiumAndRemovesSkyAndNewStadium()
 	{
 		Host.Reset("Tennis Single Serve1p");

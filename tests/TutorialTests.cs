@@ -39,7 +39,7 @@ public class TutorialTests
 		return go;
 	}
 
-	[Fact] // job 14
+	[Fact]
 	public void ThreePinsDownShowGreatAndLeadToNextHelp()
 	{
 		GameObject court = Help("Tennis Help", false);
@@ -167,7 +167,7 @@ public class NetworkTests
 		return go;
 	}
 
-	[Fact] // job 16
+	[Fact]
 	public void PeerLeavingEndsTheMatch()
 	{
 		Host.Reset("Tennis Multi Serve1p");
