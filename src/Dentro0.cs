@@ -72,9 +72,9 @@ public class Dentro0 : MonoBehaviour {
 	Interact.colpita1 = false;
 	Servizio.serve = true;
 	Servizio.lancio = 1;
-	Servizio.lunch = true;	
+	Servizio.launch = true;	
 	Servizio0.serve = true;
-	Servizio0.lunch = true;
+	Servizio0.launch = true;
 	Servizio0.lancio = true;
 	DentroS.entrata = false;
 	}

@@ -9,7 +9,7 @@ public class Servizio : MonoBehaviour
 	
 	static public bool up;
 	static public int lancio = 1;
-	static public bool lunch = true;
+	static public bool launch = true;
 	public GameObject ball;
 	
 	
@@ -37,7 +37,7 @@ public class Servizio : MonoBehaviour
 		Interact.colpita1 = false;
 		serve = true;
 		lancio = 1;
-		lunch = true;
+		launch = true;
 		if(Application.loadedLevelName == "Tennis Help")
 			Cameramotion.stopfilm = true;
 		if(male != null)
@@ -84,10 +84,10 @@ public class Servizio : MonoBehaviour
 				Look.target = GameObject.FindWithTag ("Ball");
 				((Charge1)GetComponent(typeof(Charge1))).enabled = false;
 				ball.rigidbody.useGravity = true;
-				if(lunch)
+				if(launch)
 				{
 					ball.rigidbody.velocity = new Vector3(0.2f,6.5f,-0.5f);
-					lunch = false;
+					launch = false;
 				}
 				
 				lancio = 3;

@@ -11,7 +11,7 @@ public class Servizio0 : MonoBehaviour
 	public GameObject male;
 	public GameObject female;
 	public GameObject ball;
-	static public bool lunch = true;
+	static public bool launch = true;
 	
 	public void Start()
 	{
@@ -52,11 +52,11 @@ public class Servizio0 : MonoBehaviour
 		collider.enabled = false;
 		yield return new WaitForSeconds(0.3f);
 		ball.rigidbody.useGravity = true;
-		if(lunch)
+		if(launch)
 		{
 			ball.rigidbody.velocity = Vector3.zero;
 			ball.rigidbody.velocity = new Vector3(0f,8.5f,0f);
-			lunch = false;
+			launch = false;
 			((SphereCollider)collider).radius = 2f;
 		}
 		

@@ -68,7 +68,7 @@ public static class Play
 		Labeldifficulty.difficulty = 0;
 		Labelsets.sets = 1;
 		Round.turno = 1;
-		Servizio0.lunch = true;
+		Servizio0.launch = true;
 		Match.Build(level);
 		PlayerPrefs.SetInt("Player", 1);
 		Host.Frame();

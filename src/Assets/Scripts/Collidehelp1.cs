@@ -80,7 +80,7 @@ public class Collidehelp1 : MonoBehaviour
                 Interact.colpita1 = false;
                 Servizio.serve = true;
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 birillo1 = false;
                 birillo2 = false;
                 birillo3 = false;
@@ -95,7 +95,7 @@ public class Collidehelp1 : MonoBehaviour
                 Interact.colpita1 = false;
                 Servizio.serve = true;
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 GameObject.FindWithTag("Male00").animation.Stop();
                 ((Charge1)player1.GetComponent(typeof(Charge1))).enabled=false;
                 ((Servizio)player1.GetComponent(typeof(Servizio))).enabled=true;
@@ -141,7 +141,7 @@ public class Collidehelp1 : MonoBehaviour
                 Interact.colpita1 = false;
                 Servizio.serve = true;
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 GameObject.FindWithTag("Male00").animation.Stop();
                 ((Charge1)player1.GetComponent(typeof(Charge1))).enabled=false;
                 ((Servizio)player1.GetComponent(typeof(Servizio))).enabled=true;
@@ -204,7 +204,7 @@ public class Collidehelp1 : MonoBehaviour
                 ball.rigidbody.velocity=Vector3.zero;
                 Collidehelp.rimbalzo = 0;
                 rimbalzo = 0;
-                Servizio0.lunch = true;
+                Servizio0.launch = true;
                 Servizio0.lancio = true;
                 ((AI)GameObject.FindWithTag("Player0").GetComponent(typeof(AI))).enabled=true;
                 StartCoroutine(((Servizio0)GameObject.FindWithTag("Player0").GetComponent(typeof(Servizio0))).Serve0());

@@ -84,9 +84,9 @@ public class DentroS : MonoBehaviour {
 		Interact.colpita1 = false;
 		Servizio.serve = true;
 		Servizio.lancio = 1;
-		Servizio.lunch = true;
+		Servizio.launch = true;
 		Servizio0.serve = true;
-		Servizio0.lunch = true;
+		Servizio0.launch = true;
 		Servizio0.lancio = true;
 		entrata = false;
 	}

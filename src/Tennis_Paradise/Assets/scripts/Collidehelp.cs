@@ -71,7 +71,7 @@ public class Collidehelp : MonoBehaviour{
                 Servizio.serve = true;
                 
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 
                 birillo1 = false;
                 birillo2 = false;
@@ -88,7 +88,7 @@ public class Collidehelp : MonoBehaviour{
                 Interact.colpita1 = false;
                 Servizio.serve = true;
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 
                 GameObject.FindWithTag("Male00").animation.Stop();
                 
@@ -138,7 +138,7 @@ public class Collidehelp : MonoBehaviour{
                 Interact.colpita1 = false;
                 Servizio.serve = true;
                 Servizio.lancio = 1;
-                Servizio.lunch = true;
+                Servizio.launch = true;
                 
                 GameObject.FindWithTag("Male00").animation.Stop();
                 
@@ -208,7 +208,7 @@ public class Collidehelp : MonoBehaviour{
                 rimbalzo = 0;
                 Collidehelp1.rimbalzo = 0;
                 
-                Servizio0.lunch = true;
+                Servizio0.launch = true;
                 Servizio0.lancio = true;
                 
                 GameObject.FindWithTag("Player0").GetComponent<AI>().enabled = true;
